@@ -1,0 +1,33 @@
+using UnityEngine;
+using FairyGUI;
+using FairyGUI.Utils;
+
+namespace KoalaGoApp.KoalaGoAppGUI
+{
+	/// <summary>
+	/// Button whose controller 0 holds the follow state.
+	/// </summary>
+	public class UI_ButtonFollow : GButton
+	{
+		public const string URL = "ui://nbkfkx56o26mew";
+		
+		public Controller m_Follow;
+		
+		public UI_ButtonFollow()
+		{
+		}
+		
+		public static UI_ButtonFollow CreateInstance()
+		{
+			return (UI_ButtonFollow)UIPackage.CreateObject("KoalaGoAppGUI", "ButtonFollow");
+		}
+		
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+			
+			// The component has no named children, only a controller to bind.
+			m_Follow = GetControllerAt(0);
+		}
+	}
+}

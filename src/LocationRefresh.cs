@@ -1,0 +1,7 @@
+using Opencoding.Console;
+using UnityEngine;
+
+public class LocationRefresh : MonoBehaviour
+{
+
+}

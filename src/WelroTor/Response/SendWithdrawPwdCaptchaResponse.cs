@@ -1,0 +1,9 @@
+namespace WelroTor.Response {
+    /// <summary>
+    /// The result is read from status and msg.
+    /// </summary>
+    public class SendWithdrawPwdCaptchaResponse : WelroTorResponse {
+        public int code;
+        public SimpleResponseData data;
+    }
+}
