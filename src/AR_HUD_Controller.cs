@@ -10,7 +10,6 @@ using KoalaGoApp.KoalaGoAppGUI;
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using ObserveType = Global.ObserveType;
 
 /// <summary>
 /// Static controller for the AR screen; it holds no instance state, and the typed password is kept

@@ -51,7 +51,7 @@ public class BuryRedBagPageController : MonoBehaviour
             TwoXOrbitGesture.Inst.SetDragState(TwoXOrbitGesture.DragMode.None);
         }
 
-        GoHelper.RegisterObserveListenerAndRun(Global.ObserveType.Balance, delegate()
+        GoHelper.RegisterObserveListenerAndRun(ObserveType.Balance, delegate()
         {
             buryPage.m_TitleLabel.text = string.Format("{0:F2}", Global.myAccount.balance / 100d);
         });

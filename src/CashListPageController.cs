@@ -94,7 +94,7 @@ public class CashListPageController : MonoBehaviour
             if (string.IsNullOrEmpty(Global.currentUserInfo.phone))
             {
                 // Without a bound phone number the withdrawal page is not opened at all.
-                MapPage.ShowPwdSettingPage();
+                MapPage.ShowPwdSettingPage(null, null);
                 return;
             }
 

@@ -101,8 +101,6 @@ public class MapPage : MonoBehaviour
 
     private float escapedTime;
 
-    private int missingCoin;
-
     private int CaptureTapCount;
     private int CatureTapMax;
 
@@ -199,8 +197,8 @@ public class MapPage : MonoBehaviour
             {
                 // Missed amounts arrive in cents and accumulate across polls. For example, 150
                 // plus 100 displays as "2.50元".
-                this.missingCoin += response.data;
-                MapHud.m_MissingMoney.text = string.Format("{0:F2}元", this.missingCoin / 100f);
+                Global.missingMoney += response.data;
+                MapHud.m_MissingMoney.text = string.Format("{0:F2}元", Global.missingMoney / 100f);
             }, null, null);
 
             new GetUserLevelInfo().SendWithoutDebug(new GetUserLevelInfoRequest(),

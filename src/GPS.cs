@@ -1,0 +1,23 @@
+/// <summary>
+/// A WGS-84 point (latitude and longitude in degrees), as used by the requests that carry a location.
+/// </summary>
+public class GPS
+{
+    public double wgLat;
+    public double wgLon;
+
+    public GPS()
+    {
+    }
+
+    public GPS(double wgLat, double wgLon)
+    {
+        this.wgLat = wgLat;
+        this.wgLon = wgLon;
+    }
+
+    public override string ToString()
+    {
+        return wgLat + "," + wgLon;
+    }
+}

@@ -1,0 +1,10 @@
+using WelroTor.Request;
+using WelroTor.Response;
+
+namespace WelroTor.Networking.GoMsg
+{
+    public class GetMyMsg : ModuleBase<GetMyMsgRequest, GetMyMsgResponse>
+    {
+        public GetMyMsg() { }
+    }
+}

@@ -1,0 +1,10 @@
+using WelroTor.Request;
+using WelroTor.Response;
+
+namespace WelroTor.Networking.GoRedpack
+{
+    public class GetMissKlRedpack : ModuleBase<GetMissKlRedpackRequest, GetMissKlRedpackResponse>
+    {
+        public GetMissKlRedpack() { }
+    }
+}

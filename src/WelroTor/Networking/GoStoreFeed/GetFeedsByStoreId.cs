@@ -1,0 +1,10 @@
+using WelroTor.Request;
+using WelroTor.Response;
+
+namespace WelroTor.Networking.GoStoreFeed
+{
+    public class GetFeedsByStoreId : ModuleBase<GetFeedsByStoreIdRequest, GetFeedsByStoreIdResponse>
+    {
+        public GetFeedsByStoreId() { }
+    }
+}

@@ -1,0 +1,5 @@
+namespace WelroTor.Request {
+    public class SendPhoneCaptchaRequest : WelroTorRequest {
+        public string phone;
+    }
+}

@@ -1,0 +1,7 @@
+namespace WelroTor.Request {
+    /// <summary>
+    /// Has no fields of its own; anything sent comes only from the base request.
+    /// </summary>
+    public class ShareSuccessRequest : WelroTorRequest {
+    }
+}

@@ -1,0 +1,5 @@
+namespace WelroTor.Request {
+    public class UpdateAvatarRequest : WelroTorRequest {
+        public string avatar;
+    }
+}

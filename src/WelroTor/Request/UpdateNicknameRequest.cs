@@ -1,0 +1,5 @@
+namespace WelroTor.Request {
+    public class UpdateNicknameRequest : WelroTorRequest {
+        public string nickname;
+    }
+}

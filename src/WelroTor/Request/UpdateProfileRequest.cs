@@ -1,0 +1,5 @@
+namespace WelroTor.Request {
+    public class UpdateProfileRequest : WelroTorRequest {
+        public string profile;
+    }
+}
