@@ -6,18 +6,9 @@ public class GPS
     public double wgLat;
     public double wgLon;
 
-    public GPS()
-    {
-    }
-
     public GPS(double wgLat, double wgLon)
     {
         this.wgLat = wgLat;
         this.wgLon = wgLon;
-    }
-
-    public override string ToString()
-    {
-        return wgLat + "," + wgLon;
     }
 }

@@ -221,7 +221,7 @@ public static class Global
         var page = UI_TipExp.CreateInstance();
         page.m_ZhuangTai.selectedIndex = 0;
         Navigation.Push(page, page.m_CloseButton);
-        page.m_Exp.text = string.Format("+{0}", expDelta);
+        page.m_Exp.text = expDelta.ToString();
         page.m_CloseButton.onClick.Add(() => { RemovePage(page); });
         page.m_ExpAnime.Play();
     }

@@ -361,6 +361,8 @@ public class StartPage : MonoBehaviour
 
         //输入昵称
         startPage.m_RegPage.m_NicknameLabel.text = Global.user.nickname;
+        StartPageController.phoneEditBox = NativeUiHelper.Create(startPage.m_RegPage.m_ShouJiHaoMa);
+        StartPageController.yanzhengmaEditBox = NativeUiHelper.Create(startPage.m_RegPage.m_YanZhengMa);
 
     }
     /// <summary>

@@ -1,5 +1,6 @@
 // Game server stand-in (not the real game server): the in-memory state of one run, the reference data read from
-// data.json, and the coordinate helpers. Positions are kept as WGS-84; answers carry BD-09, as the client expects.
+// data.json, and the coordinate helpers. Requests carry WGS-84 positions, which are kept as they are; answers carry
+// BD-09 (pack lists, cluster_index), which the client converts back.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -268,9 +269,6 @@ namespace GameServer
     /// <summary>WGS-84 / GCJ-02 / BD-09 conversions (the usual published formulas) and distances.</summary>
     public static class Geo
     {
-        /// <summary>Whether positions in requests are BD-09 (the client's MyBaiduLocation) rather than WGS-84.</summary>
-        public static bool InputIsBd09 = true;
-
         private const double A = 6378245.0, EE = 0.00669342162296594323, XPi = Math.PI * 3000.0 / 180.0;
 
         private static bool OutOfChina(double lat, double lng) => lng < 72.004 || lng > 137.8347 || lat < 0.8293 || lat > 55.8271;
@@ -310,22 +308,6 @@ namespace GameServer
             double t = Math.Atan2(y, x) + 0.000003 * Math.Cos(x * XPi);
             return (z * Math.Sin(t) + 0.006, z * Math.Cos(t) + 0.0065);
         }
-
-        /// <summary>BD-09 to WGS-84 by solving ToBd09(w) = p (a few steps; the mapping is nearly a shift).</summary>
-        public static (double lat, double lng) FromBd09(double lat, double lng)
-        {
-            double wl = lat - 0.006, wn = lng - 0.0065;
-            for (int i = 0; i < 8; i++)
-            {
-                var b = ToBd09(wl, wn);
-                wl += lat - b.lat;
-                wn += lng - b.lng;
-            }
-
-            return (wl, wn);
-        }
-
-        public static (double lat, double lng) In(double lat, double lng) => InputIsBd09 ? FromBd09(lat, lng) : (lat, lng);
 
         public static object Out(Place p)
         {

@@ -39,8 +39,8 @@ namespace GameServer
             return v;
         }
 
-        /// <summary>The position sent by the client, as WGS-84.</summary>
-        public (double lat, double lng) Pos() => Geo.In(Dbl("latitude"), Dbl("longitude"));
+        /// <summary>The position sent by the client (WGS-84, the device's GPS fix).</summary>
+        public (double lat, double lng) Pos() => (Dbl("latitude"), Dbl("longitude"));
 
         /// <summary>Paths served by this stand-in ("/avatar/x.png") become absolute URLs on the address the client used.</summary>
         public string Url(string path) => path != null && path.StartsWith("/") ? Base + path.Substring(1) : path ?? "";
@@ -61,10 +61,7 @@ namespace GameServer
         {
             int port = 5180;
             for (int i = 0; i < args.Length - 1; i++)
-            {
                 if (args[i] == "--port") port = int.Parse(args[i + 1]);
-                if (args[i] == "--coords") Geo.InputIsBd09 = args[i + 1].ToLowerInvariant() == "bd09";
-            }
 
             Db.Load(Path.Combine(AppContext.BaseDirectory, "data.json"));
             Users.Register();
@@ -80,7 +77,7 @@ namespace GameServer
                 e.Cancel = true;
                 listener.Stop();
             };
-            Console.WriteLine($"GameServer stand-in listening on http://127.0.0.1:{port}/ ({Routes.Count} modules, input coordinates {(Geo.InputIsBd09 ? "BD-09" : "WGS-84")})");
+            Console.WriteLine($"GameServer stand-in listening on http://127.0.0.1:{port}/ ({Routes.Count} modules)");
 
             while (listener.IsListening)
             {
@@ -172,7 +169,7 @@ namespace GameServer
 
         /// <summary>
         /// Reverse-geocoding stand-in answering BaiduPlaceInfo: the nearest stores of data.json around the coordinate
-        /// (in the same coordinate system as the game requests) and the rounded coordinate itself.
+        /// (the coordinate is WGS-84, as in the game requests) and the rounded coordinate itself.
         /// </summary>
         private static object Place(string location)
         {
@@ -181,10 +178,9 @@ namespace GameServer
                                   || !double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var lng))
                 return new { status = 2, message = "location is lat,lng", result = (object)null };
 
-            var pos = Geo.In(lat, lng);
             List<(Store s, double d)> near;
             lock (Db.Lock)
-                near = Db.Stores.Values.Select(s => (s, d: Geo.Distance(pos.lat, pos.lng, s.Lat, s.Lng)))
+                near = Db.Stores.Values.Select(s => (s, d: Geo.Distance(lat, lng, s.Lat, s.Lng)))
                     .OrderBy(x => x.d).ToList();
             string coord = string.Format(CultureInfo.InvariantCulture, "{0:F4},{1:F4}", lat, lng);
             bool close = near.Count > 0 && near[0].d < 5000;

@@ -8,9 +8,7 @@ namespace UnityEngine
     public struct AnimatorStateInfo
     {
         readonly string state;
-        public AnimatorStateInfo(string state, float time, float length) { this.state = state; this.length = length; normalizedTime = length > 0 ? time / length : 0; }
-        public float normalizedTime { get; }
-        public float length { get; }
+        internal AnimatorStateInfo(string state) { this.state = state; }
         public bool IsName(string name) => state != null && (name == state || name == "Base Layer." + state);
     }
 
@@ -27,13 +25,11 @@ namespace UnityEngine
             Leave();
             state = stateName;
             stateTime = 0;
-            Notify(stateName, (b, info) => b.OnStateEnter(this, info, 0));
         }
 
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => Info;
-        AnimatorStateInfo Info => new AnimatorStateInfo(state, stateTime, state != null && lengths.TryGetValue(state, out var l) ? l : 0);
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo(state);
 
-        /// <summary>Stand-in: the behaviour is told when the animator enters and leaves that state.</summary>
+        /// <summary>Stand-in: the behaviour's OnStateExit is called when the animator leaves that state.</summary>
         public void AddBehaviour(string stateName, StateMachineBehaviour behaviour) => behaviours.Add((stateName, behaviour));
 
         /// <summary>Stand-in: the state is left after this many seconds of play.</summary>
@@ -50,17 +46,10 @@ namespace UnityEngine
         {
             if (state == null) return;
             var old = state;
-            var info = Info;
             state = null;
-            Notify(old, (b, _) => b.OnStateExit(this, info, 0));
-        }
-
-        void Notify(string stateName, Action<StateMachineBehaviour, AnimatorStateInfo> call)
-        {
-            var info = Info;
             foreach (var (s, b) in behaviours.ToArray())
-                if (s == stateName)
-                    try { call(b, info); } catch (Exception e) { Debug.LogException(e); }
+                if (s == old)
+                    try { b.OnStateExit(this, new AnimatorStateInfo(old), 0); } catch (Exception e) { Debug.LogException(e); }
         }
     }
 }

@@ -35,14 +35,7 @@ namespace UnityEngine
         public static bool hideInput { get; set; }
     }
 
-    public enum RuntimeInitializeLoadType { AfterSceneLoad, BeforeSceneLoad }
-
     /// <summary>Marked static methods run once, after the first scene is loaded (see SceneManager).</summary>
     [AttributeUsage(AttributeTargets.Method)]
-    public class RuntimeInitializeOnLoadMethodAttribute : Attribute
-    {
-        public RuntimeInitializeOnLoadMethodAttribute() { }
-        public RuntimeInitializeOnLoadMethodAttribute(RuntimeInitializeLoadType loadType) { this.loadType = loadType; }
-        public RuntimeInitializeLoadType loadType { get; }
-    }
+    public class RuntimeInitializeOnLoadMethodAttribute : Attribute { }
 }

@@ -11,6 +11,5 @@ namespace UnityEngine
         public static void LogWarning(object message) => Write("[warn] ", message);
         public static void LogError(object message) => Write("[error] ", message);
         public static void LogException(Exception exception) => Write("[error] ", exception);
-        public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
     }
 }

@@ -6,13 +6,9 @@ namespace UnityEngine
 {
     public enum KeyCode { None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, Delete = 127 }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-
     public struct Touch
     {
         public Vector2 position { get; set; }
-        public TouchPhase phase { get; set; }
-        public int fingerId { get; set; }
     }
 
     public static class Input
@@ -44,14 +40,11 @@ namespace UnityEngine
         public float latitude { get; internal set; }
         public float longitude { get; internal set; }
         public float altitude { get; internal set; }
-        public float horizontalAccuracy { get; internal set; }
-        public double timestamp { get; internal set; }
     }
 
     public class LocationService
     {
         bool hasFix;
-        public bool isEnabledByUser => true;
         public LocationServiceStatus status { get; private set; }
         public LocationInfo lastData { get; private set; }
 
@@ -63,11 +56,7 @@ namespace UnityEngine
         public void SetLocation(double latitude, double longitude)
         {
             hasFix = true;
-            lastData = new LocationInfo
-            {
-                latitude = (float)latitude, longitude = (float)longitude, horizontalAccuracy = 5,
-                timestamp = (System.DateTime.UtcNow - System.DateTime.UnixEpoch).TotalSeconds,
-            };
+            lastData = new LocationInfo { latitude = (float)latitude, longitude = (float)longitude };
             if (status == LocationServiceStatus.Initializing) status = LocationServiceStatus.Running;
         }
     }
@@ -77,6 +66,5 @@ namespace UnityEngine
         public bool enabled { get; set; }
         /// <summary>Degrees from true north; set by the host.</summary>
         public float trueHeading { get; set; }
-        public float magneticHeading => trueHeading;
     }
 }

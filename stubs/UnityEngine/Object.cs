@@ -133,7 +133,6 @@ namespace UnityEngine
         public T[] GetComponents<T>() => go.GetComponents<T>();
         public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
     }
 
     public class Behaviour : Component
@@ -169,14 +168,12 @@ namespace UnityEngine
         }
         public void StopCoroutine(IEnumerator routine) => EngineLoop.StopCoroutines(this, c => c.root == routine);
         public void StopCoroutine(Coroutine routine) => EngineLoop.StopCoroutines(this, c => c == routine);
-        public void StopAllCoroutines() => EngineLoop.StopCoroutines(this, c => true);
         public static void print(object message) => Debug.Log(message);
     }
 
     // In Unity a ScriptableObject; here an Object the Animator stand-in notifies (Animator.AddBehaviour).
     public abstract class StateMachineBehaviour : Object
     {
-        public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
         public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
     }
 }

@@ -8,8 +8,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float fieldOfView { get; set; } = 60;
-        public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000;
 
         /// <summary>The enabled camera tagged "MainCamera", else the first enabled camera.</summary>
         public static Camera main
@@ -61,7 +59,6 @@ namespace UnityEngine
         Bounds? fixedBounds;
 
         public bool enabled { get; set; } = true;
-        public Material[] sharedMaterials { get => (Material[])mats.Clone(); set => mats = (Material[])(value ?? new Material[0]).Clone(); }
         public Material sharedMaterial
         {
             get => mats.Length > 0 ? mats[0] : null;
@@ -74,11 +71,7 @@ namespace UnityEngine
             get => mats.Length > 0 ? Own(0) : null;
             set { sharedMaterial = value; if (value != null) value.owner = this; }
         }
-        public Material[] materials
-        {
-            get { for (int i = 0; i < mats.Length; i++) Own(i); return (Material[])mats.Clone(); }
-            set { sharedMaterials = value; foreach (var m in mats) if (m != null) m.owner = this; }
-        }
+        public Material[] materials { get { for (int i = 0; i < mats.Length; i++) Own(i); return (Material[])mats.Clone(); } }
         Material Own(int i)
         {
             if (mats[i] != null && mats[i].owner != this) mats[i] = new Material(mats[i]) { name = mats[i].name + " (Instance)", owner = this };
@@ -95,7 +88,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
-        public bool isTrigger { get; set; }
         public virtual Bounds bounds => new Bounds(transform.position, transform.lossyScale);
     }
 

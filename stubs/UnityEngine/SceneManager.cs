@@ -14,7 +14,6 @@ namespace UnityEngine.SceneManagement
         internal Scene(string name) { this.name = name; }
         public string name { get; }
         public bool isLoaded => name != null && SceneManager.loaded.Contains(name);
-        public bool IsValid() => isLoaded;
         public override string ToString() => name;
     }
 
@@ -26,8 +25,6 @@ namespace UnityEngine.SceneManagement
         static readonly List<Action> pending = new List<Action>();
         static string active, building;
         static bool initialized;
-
-        public static event Action<Scene, LoadSceneMode> sceneLoaded;
 
         internal static string SceneForNewObjects => building ?? active;
 
@@ -92,24 +89,17 @@ namespace UnityEngine.SceneManagement
             loaded.Remove(name);
             loaded.Add(name);
             if (mode == LoadSceneMode.Single || active == null) active = name;
-            if (!initialized) RunInitializers(RuntimeInitializeLoadType.BeforeSceneLoad);
             building = name;
             EngineLoop.suspend++;
             try { build(); }
             catch (Exception e) { Debug.LogException(e); }
             finally { building = null; EngineLoop.Resume(); }
-            sceneLoaded?.Invoke(new Scene(name), mode);
             if (initialized) return;
             initialized = true;
-            RunInitializers(RuntimeInitializeLoadType.AfterSceneLoad);
-        }
-
-        // [RuntimeInitializeOnLoadMethod] static methods run around the first scene load, as in Unity.
-        static void RunInitializers(RuntimeInitializeLoadType when)
-        {
+            // [RuntimeInitializeOnLoadMethod] static methods run after the first scene load, as in Unity.
             foreach (var m in typeof(SceneManager).Assembly.GetTypes()
                          .SelectMany(t => t.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                         .Where(m => m.GetCustomAttribute<RuntimeInitializeOnLoadMethodAttribute>()?.loadType == when))
+                         .Where(m => m.IsDefined(typeof(RuntimeInitializeOnLoadMethodAttribute))))
                 try { m.Invoke(null, null); } catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
         }
     }

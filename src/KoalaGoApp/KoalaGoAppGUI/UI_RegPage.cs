@@ -5,7 +5,7 @@ namespace KoalaGoApp.KoalaGoAppGUI
     
     /// <summary>
     /// The registration panel of the start page: the WeChat avatar and nickname, and the phone
-    /// check buttons.
+    /// and code inputs with their buttons.
     /// </summary>
     public class UI_RegPage : GComponent
     {
@@ -19,6 +19,10 @@ namespace KoalaGoApp.KoalaGoAppGUI
         
         public GButton m_ButtonOk;
         
+        public GTextInput m_ShouJiHaoMa;
+        
+        public GTextInput m_YanZhengMa;
+        
         public static UI_RegPage CreateInstance()
         {
             return ((UI_RegPage)(UIPackage.CreateObject("KoalaGoAppGUI", "RegPage")));
@@ -31,6 +35,8 @@ namespace KoalaGoApp.KoalaGoAppGUI
             this.m_NicknameLabel = ((GTextField)(this.GetChildAt(2)));
             this.m_HuoQuDuanXin = ((GButton)(this.GetChildAt(3)));
             this.m_ButtonOk = ((GButton)(this.GetChildAt(4)));
+            this.m_ShouJiHaoMa = ((GTextInput)(this.GetChildAt(5)));
+            this.m_YanZhengMa = ((GTextInput)(this.GetChildAt(6)));
         }
     }
 }
