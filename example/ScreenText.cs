@@ -61,7 +61,7 @@ static class ScreenText
 
     static void Walk(GObject o, int depth, string path, List<Item> items, bool world, int listIndex)
     {
-        if (!o.visible || (o.group != null && !o.group.visible) || o is GGroup || o is UI_TipPage) return;
+        if (!o.shown || o is GGroup || o is UI_TipPage) return;
         string name = !string.IsNullOrEmpty(o.name) ? o.name : o.packageItem != null ? o.packageItem.name : "";
         string line = Line(o, name);
         if (line != null)

@@ -33,7 +33,8 @@ public class PlaceTipData : MonoBehaviour
         int run = ++displayRun;
         if (list == null)
             yield break;
-        foreach (GetKLRedpackListResponseData item in list)
+        // A copy: the map refresh changes the place's list while this waits.
+        foreach (GetKLRedpackListResponseData item in list.ToArray())
         {
             if (run != displayRun || destroyed || mapTipButton == null)
                 yield break;

@@ -21,6 +21,12 @@ namespace FairyGUI
         float _x, _y, _width, _height;
         public float scaleX = 1, scaleY = 1, rotation, alpha = 1;
         public bool visible = true;
+
+        /// <summary>Set by a display gear: hidden on the pages of its controller that do not list it.</summary>
+        internal bool gearHidden;
+
+        /// <summary>Stand-in only: whether the object is displayed: visible, not hidden by a gear or by its group.</summary>
+        public bool shown { get { return visible && !gearHidden && (group == null || group.visible); } }
         public bool enabled = true;
         public bool grayed;
         public bool touchable = true;
@@ -122,7 +128,7 @@ namespace FairyGUI
         public bool SimulateClick()
         {
             for (GObject o = this; o != null; o = o.parent)
-                if (!o.visible || !o.enabled || !o.touchable || (o.group != null && !o.group.visible)) return false;
+                if (!o.shown || !o.enabled || !o.touchable) return false;
             var context = new EventContext { initiator = this, type = "onClick" };
             Stage.inst.touchTarget = displayObject;
             try

@@ -162,6 +162,7 @@ namespace FairyGUI
                     var child = CreateChild(pi.owner, e);
                     com.AddChild(child);
                     built.Add(new KeyValuePair<GObject, string>(child, (string)e.Attribute("group")));
+                    if (e.Attribute("gear") != null) GearDisplay(com, child, (string)e.Attribute("gear"));
                 }
                 foreach (var b in built)
                     if (b.Value != null) b.Key.group = com.GetChild(b.Value) as GGroup;
@@ -176,6 +177,17 @@ namespace FairyGUI
             com.ConstructExtension(pi.xml);
             com.ConstructFromXML(pi.xml);
             return com;
+        }
+
+        /// <summary>A display gear "Controller:page,page": the child shows only on those pages of its parent's controller.</summary>
+        static void GearDisplay(GComponent com, GObject child, string gear)
+        {
+            var parts = gear.Split(':');
+            var ctrl = com.GetController(parts[0]);
+            var pages = parts[1].Split(',');
+            EventCallback0 apply = () => child.gearHidden = Array.IndexOf(pages, ctrl.selectedIndex.ToString()) < 0;
+            ctrl.onChanged.Add(apply);
+            apply();
         }
 
         static GObject CreateChild(UIPackage pkg, XElement e)
