@@ -67,8 +67,8 @@ static class Scenes
     /// <summary>The start scene: StartPage and what it is handed in the inspector.</summary>
     static void BuildStart()
     {
+        // Not tagged MainCamera: the map scene, loaded over this one, brings the main camera its scripts look up.
         var camera = Obj("Main Camera");
-        camera.tag = "MainCamera";
         Add<Camera>(camera);
         Add<DoNotDestroy>(Obj("EventSystem"));
 
@@ -133,6 +133,7 @@ static class Scenes
             return floor;
         }
         var redpack = Floor("RedpackFloor");
+        redpack.tag = "boot";   // what the avatar's range reacts to
         var model = Obj("Model", redpack);
         Add<MeshRenderer>(model, r => r.sharedMaterial = Mat("RedBag"));
         Add<RedBagModelTrigger>(model);
@@ -164,7 +165,10 @@ static class Scenes
             g.WritePrefab = Obj("WriteProp", prefabs);
         });
         Add<BoxCollider>(figure);
-        Add<RangeTrigger>(figure);
+        // The avatar's reach (a trigger): a red packet floor coming inside it replays its model's animation.
+        var range = Obj("Range", figure);
+        Add<BoxCollider>(range, b => { b.isTrigger = true; b.size = new Vector3(200, 200, 200); });
+        Add<RangeTrigger>(range);
         Add<MeasureObjectSize>(figure);
         Add<QuickTapTest>(figure);
         Add<MoveAvatar>(avatar, m => { m.locationManager = locationManager; m.avatarFigure = figure; });

@@ -259,6 +259,9 @@ public class DataRefresh
     /// </summary>
     private static void DrawPack()
     {
+        // After a map drag, points too far from the dragged position leave the list first.
+        if (DragEventControll.Inst != null && DragEventControll.Inst.onChackDistance != null)
+            DragEventControll.Inst.onChackDistance();
         RemoveUnusedPois();
 
         foreach (var pack in Global.packList)

@@ -111,7 +111,8 @@ namespace GameServer
                 {
                     Reply(ctx, 200, "application/json", JsonConvert.SerializeObject(Place(req.QueryString["location"])));
                 }
-                else if (path.StartsWith("avatar/") && path.EndsWith(".png"))
+                // Blank images, also in the thumbnail form the client asks for avatars ("x.png!60x60").
+                else if (path.StartsWith("avatar/") && path.Split('!')[0].EndsWith(".png"))
                 {
                     Reply(ctx, 200, "image/png", BlankPng);
                 }

@@ -35,6 +35,7 @@ namespace UnityEngine
             Input.NextFrame();
             while (posted.TryDequeue(out var action)) Try(action);
             SceneManagement.SceneManager.RunPending();
+            Triggers.Step();
             var live = LiveBehaviours();
             foreach (var b in live) if (!b.started && Live(b)) { b.started = true; Send(b, "Start"); }
             foreach (var b in live) if (b.started && Live(b)) Send(b, "Update");
