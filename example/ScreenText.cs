@@ -87,7 +87,7 @@ static class ScreenText
     static string Line(GObject o, string name)
     {
         string text = o is GComponent && !(o is GButton || o is GLabel) ? "" : o.text ?? "";
-        bool plain = o is GGraph || o is GImage || o is GMovieClip || (o is GLoader l0 && string.IsNullOrEmpty(l0.url))
+        bool plain = o is GGraph || o is GImage || o is GMovieClip || (o is GLoader l0 && string.IsNullOrEmpty(Picture(l0)))
                      || (o is GTextField && !(o is GTextInput)) || (o is GComponent && o.packageItem == null);
         if (plain && name == "" && text == "") return null;
 
@@ -96,9 +96,9 @@ static class ScreenText
         if (text != "") b.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
         if (o is GTextInput input && text == "" && !string.IsNullOrEmpty(input.promptText)) b.Append(" (").Append(input.promptText).Append(')');
         if (o is GButton button && button.mode != ButtonMode.Common) b.Append(button.selected ? " [x]" : " [ ]");
-        if (o is GLoader loader && !string.IsNullOrEmpty(loader.url)) b.Append(" <").Append(loader.url).Append('>');
-        if ((o is GButton || o is GLabel) && o.asCom.GetChild("icon") is GLoader icon && !string.IsNullOrEmpty(icon.url))
-            b.Append(" <").Append(icon.url).Append('>');
+        if (o is GLoader loader && !string.IsNullOrEmpty(Picture(loader))) b.Append(" <").Append(Picture(loader)).Append('>');
+        if ((o is GButton || o is GLabel) && o.asCom.GetChild("icon") is GLoader icon && !string.IsNullOrEmpty(Picture(icon)))
+            b.Append(" <").Append(Picture(icon)).Append('>');
         if (o is GProgressBar bar) b.Append(' ').Append(bar.value).Append('/').Append(bar.max);
         if (o is GList list) b.Append(" (").Append(list.numChildren).Append(" items)");
         if (o is GComponent com)
@@ -112,6 +112,9 @@ static class ScreenText
         if (o.grayed) b.Append(" (grayed)");
         return b.ToString();
     }
+
+    /// <summary>What a loader shows: its URL, or the name of the texture code gave it (downloads are named by their URL).</summary>
+    static string Picture(GLoader l) => !string.IsNullOrEmpty(l.url) ? l.url : l.texture?.nativeTexture?.name;
 
     static string Kind(GObject o) => o switch
     {

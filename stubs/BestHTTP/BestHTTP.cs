@@ -36,7 +36,7 @@ namespace BestHTTP
                     using (var answer = await client.GetAsync(Uri))
                     {
                         byte[] data = await answer.Content.ReadAsByteArrayAsync();
-                        response = new HTTPResponse((int)answer.StatusCode, data);
+                        response = new HTTPResponse((int)answer.StatusCode, data) { source = Uri.ToString() };
                     }
                 }
                 catch (Exception e)
@@ -66,13 +66,14 @@ namespace BestHTTP
         public byte[] Data { get; private set; }
         public bool IsSuccess { get { return StatusCode >= 200 && StatusCode < 300; } }
         public string DataAsText { get { return Data == null ? null : Encoding.UTF8.GetString(Data); } }
+        internal string source; // the URL the body came from, the name of a texture decoded from it
 
         /// <summary>A texture decoded from the body.</summary>
         public Texture2D DataAsTexture2D
         {
             get
             {
-                var texture = new Texture2D(0, 0);
+                var texture = new Texture2D(0, 0) { name = source };
                 texture.LoadImage(Data);
                 return texture;
             }
