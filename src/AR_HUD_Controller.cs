@@ -333,7 +333,7 @@ public class AR_HUD_Controller : MonoBehaviour
 
                                         // The amount is in cents; the local balance is changed
                                         // directly without a server round trip.
-                                        Global.myAccount.balance += response.data.fetched_kl_money;
+                                        Global.UpdateBalance((int)(Global.myAccount.balance + response.data.fetched_kl_money));
                                         Global.HistoryRedpackTotal += (int)response.data.fetched_kl_money;
 
                                         // Added once per successful fetch, so later successes

@@ -190,6 +190,7 @@ public class BuryRedBagPageController : MonoBehaviour
 
                 MapPage.isBuryOp = true;
                 MakeBuryPoi(response);
+                MapPage.Inst.PinASelfRedpackToMap();
 
                 //埋红包成功后更新余额
                 Global.UpdateBalance((int)(Global.myAccount.balance - response.data.redpack_info.total_kl_money));

@@ -150,7 +150,7 @@ namespace GameServer
                 : count > lv.redpack_maxnum ? $"当前等级一次最多埋{lv.redpack_maxnum}个红包"
                 : total > u.Balance ? "余额不足"
                 : keyword.Length > 14 ? "请输入字数小于14的红包口令"
-                : c.Int("encrypt") == 1 && lv.allow_encrypt == 0 ? "当前等级还不能埋口令红包"
+                : c.Int("encrypt") != 1 && lv.allow_encrypt == 0 ? "当前等级还不能埋口令红包"
                 : null;
             if (refused != null)
                 return new { status = refused == "" ? "-1" : "-2", msg = refused, cluster_index = (object)null, redpack_info = (object)null };
