@@ -266,47 +266,13 @@ namespace GameServer
         }
     }
 
-    /// <summary>WGS-84 / GCJ-02 / BD-09 conversions (the usual published formulas) and distances.</summary>
+    /// <summary>Coordinates: BD-09 through the client's own PositionUtil, and distances.</summary>
     public static class Geo
     {
-        private const double A = 6378245.0, EE = 0.00669342162296594323, XPi = Math.PI * 3000.0 / 180.0;
-
-        private static bool OutOfChina(double lat, double lng) => lng < 72.004 || lng > 137.8347 || lat < 0.8293 || lat > 55.8271;
-
-        private static double TLat(double x, double y)
-        {
-            double r = -100.0 + 2.0 * x + 3.0 * y + 0.2 * y * y + 0.1 * x * y + 0.2 * Math.Sqrt(Math.Abs(x));
-            r += (20.0 * Math.Sin(6.0 * x * Math.PI) + 20.0 * Math.Sin(2.0 * x * Math.PI)) * 2.0 / 3.0;
-            r += (20.0 * Math.Sin(y * Math.PI) + 40.0 * Math.Sin(y / 3.0 * Math.PI)) * 2.0 / 3.0;
-            r += (160.0 * Math.Sin(y / 12.0 * Math.PI) + 320.0 * Math.Sin(y * Math.PI / 30.0)) * 2.0 / 3.0;
-            return r;
-        }
-
-        private static double TLng(double x, double y)
-        {
-            double r = 300.0 + x + 2.0 * y + 0.1 * x * x + 0.1 * x * y + 0.1 * Math.Sqrt(Math.Abs(x));
-            r += (20.0 * Math.Sin(6.0 * x * Math.PI) + 20.0 * Math.Sin(2.0 * x * Math.PI)) * 2.0 / 3.0;
-            r += (20.0 * Math.Sin(x * Math.PI) + 40.0 * Math.Sin(x / 3.0 * Math.PI)) * 2.0 / 3.0;
-            r += (150.0 * Math.Sin(x / 12.0 * Math.PI) + 300.0 * Math.Sin(x / 30.0 * Math.PI)) * 2.0 / 3.0;
-            return r;
-        }
-
-        public static (double lat, double lng) ToGcj02(double lat, double lng)
-        {
-            if (OutOfChina(lat, lng)) return (lat, lng);
-            double dLat = TLat(lng - 105.0, lat - 35.0), dLng = TLng(lng - 105.0, lat - 35.0);
-            double rad = lat / 180.0 * Math.PI, magic = 1 - EE * Math.Sin(rad) * Math.Sin(rad), sq = Math.Sqrt(magic);
-            dLat = dLat * 180.0 / (A * (1 - EE) / (magic * sq) * Math.PI);
-            dLng = dLng * 180.0 / (A / sq * Math.Cos(rad) * Math.PI);
-            return (lat + dLat, lng + dLng);
-        }
-
         public static (double lat, double lng) ToBd09(double lat, double lng)
         {
-            var (y, x) = ToGcj02(lat, lng);
-            double z = Math.Sqrt(x * x + y * y) + 0.00002 * Math.Sin(y * XPi);
-            double t = Math.Atan2(y, x) + 0.000003 * Math.Cos(x * XPi);
-            return (z * Math.Sin(t) + 0.006, z * Math.Cos(t) + 0.0065);
+            var b = PositionUtil.gps84_To_Bd09(lat, lng);
+            return (b.wgLat, b.wgLon);
         }
 
         public static object Out(Place p)
