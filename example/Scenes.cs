@@ -174,8 +174,8 @@ static class Scenes
         Add<TipTracePoint>(Obj("TracePoint", canvas.gameObject, typeof(RectTransform)), t => t.target = figure.transform);
         Add<TipTracePointX>(Obj("TracePointX", canvas.gameObject, typeof(RectTransform)), t => t.target = figure.transform);
 
-        // The camera rig: a drag of the map moves the rig (and with it the simulated GPS); the camera orbits it.
-        var rig = Obj("MapCameraRig");
+        // The camera rig over the avatar (it moves with the player): a drag of the map moves the rig (and with it the simulated GPS); the camera orbits it.
+        var rig = Obj("MapCameraRig", avatar);
         var touch = Add<TouchInputController>(rig);
         var bounds = Add<BoxCollider>(map, b => b.size = new Vector3(20000, 1, 20000));
         Add<DragEventControll>(rig, d => { d.m_Touch = touch; d.m_LocationMag = locationManager; d.m_BoxCollider = bounds; });

@@ -74,6 +74,7 @@ public class CommentPostController
                         var data = new GetLocationMsg()
                         {
                             msg_id = response.data.msgId,
+                            redpack_id = response.data.msgId,
                             user_id = Global.currentUserInfo.uid,
                             nickname = Global.currentUserInfo.nickname,
                             longitude = gps84.wgLon,

@@ -150,9 +150,8 @@ public class DataRefresh
 
         foreach (GetKLRedpackListResponseData data in dataList)
         {
-            // A new redpack_id is inserted in time order and marks the group changed. A known id
-            // replaces the old entry in place and keeps its position. pIsDataChange reflects only
-            // the last entry handled, so a later replace clears a flag that an earlier insert set.
+            // A new redpack_id is inserted in time order and marks the group changed until it is
+            // drawn. A known id replaces the old entry in place and keeps its position.
             var index1 = Global.packList[index].packList.FindIndex(o => o.redpack_id == data.redpack_id);
             if (index1 < 0)
             {
@@ -161,7 +160,6 @@ public class DataRefresh
             }
             else
             {
-                Global.packList[index].pIsDataChange=false;
                 Global.packList[index].packList[index1] = data;
             }
         }
@@ -259,6 +257,9 @@ public class DataRefresh
     /// </summary>
     private static void DrawPack()
     {
+        // Places beyond DragEventControll.m_MaxDistance leave the list first.
+        if (DragEventControll.Inst != null && DragEventControll.Inst.onChackDistance != null)
+            DragEventControll.Inst.onChackDistance();
         RemoveUnusedPois();
 
         foreach (var pack in Global.packList)
@@ -270,12 +271,14 @@ public class DataRefresh
             var geoId = pack.Id;
             var index = Global.pois.FindIndex(o => o.InfoData.Id == geoId);
             bool hasPack = index > -1;
+            bool isDataChange = pack.pIsDataChange;
+            pack.pIsDataChange = false;
             if (hasPack)
             {
 
                 // An existing marker is only extended when its group reported a change. Unchanged
                 // markers are left as they are.
-                if (pack.pIsDataChange)
+                if (isDataChange)
                 {
                     List<GetKLRedpackListResponseData> getAllMsg=new List<GetKLRedpackListResponseData>();
                     for (int i = 0; i < pack.packList.Count; i++)

@@ -71,6 +71,9 @@ public class DragEventControll : MonoBehaviour {
 			m_Touch.OnDragUpdate += OnDragUpdate;
 			m_Touch.OnDragStop += OnDragStop;	
 		}
+		// The check runs from the map's position over the player until a drag moves it.
+		myTrans = transform;
+		onChackDistance = CheckDistance;
 	}
 	
 	// Update is called once per frame

@@ -565,6 +565,13 @@ public class MapPage : MonoBehaviour
                     Global.packList[dictionaryIndex].packList.Insert(0, msgData);
                     coordinatesIndex = 0;
                 }
+                else
+                {
+                    // A map refresh already has the message and draws it.
+                    Global.SendRedBackOrMsg = false;
+                    msgData = null;
+                    return;
+                }
             }
 
             var buildIndex = Global.packList[dictionaryIndex].packList.Count - 1;

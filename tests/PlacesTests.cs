@@ -1,0 +1,65 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+/// <summary>Issue 8: the places on the map and opening them.</summary>
+[Collection("game")]
+public class PlacesTests
+{
+    /// <summary>Buries 1.00 yuan as 2 packets with the keyword "koala" from the map.</summary>
+    internal static void Bury(Session s)
+    {
+        s.Play("click ButtonBury", "type GeShu 2", "type ZongE 1.00", "type KouLing koala");
+        // The encrypt box works backwards as written: where the server refuses the first try, the box is needed.
+        if (s.Do("click BuryButton").Contains("当前等级还不能埋口令红包")) s.Play("click SelectBox", "click BuryButton");
+        Assert.Contains("tip: 埋红包成功", s.Output);
+    }
+
+    static int Places(Session s) => Regex.Matches(s.Screen, @"Panel Place\(Clone\)").Count;
+
+    [Fact]
+    public void APlayerNearAPacketAndAMessageSeesOnePlaceOpensItAndLosesItFarAway()
+    {
+        const string spot = "--dev --lat 23.0871 --lon 113.3017";
+        using var a = new Session(spot);
+        using var b = new Session(spot);
+        string owner = Server.NewPhone();
+        Steps.NewPlayerToMap(a, owner);
+        Bury(a);
+        a.Play("click ButtonComments", "type DescLabel 这里埋了红包", "click ButtonPost");
+
+        Steps.NewPlayerToMap(b, Server.NewPhone());
+        Steps.Until(b, "DescFloor \"2层楼\"");
+        Assert.Equal(1, Places(b));
+        var list = b.Do("tap RedpackFloor(Clone)");
+        Assert.Contains("FloorSum \"一共有2层楼\"", list);
+        Assert.Contains("DingTitle \"这里埋了红包\"", list);
+        Assert.Contains("Radio RedBagListItem \"k", list);
+
+        var card = b.Do("pick RedBagList 1");
+        Assert.Contains("RedBagInfoCard [LeiXing=0]", card);
+        Assert.Contains("NameLabel \"考拉" + owner.Substring(7) + "\"", card);
+
+        b.Play("click RedBagInfoCard/ButtonInfoCardClose", "click RedBagInfoList/ButtonInfoCardClose", "gps 23.2 113.3", "wait 2");
+        Assert.Equal(0, Places(b));
+        Assert.DoesNotContain("RedpackFloor", b.Screen);
+    }
+
+    /// <summary>The store and its item pack come in two lists and stand as one place; a drag far away takes
+    /// the place out of the list and its marker off the map.</summary>
+    [Fact]
+    public void PointsGroupByPlaceAndAPlaceLeavingTheListLosesItsMarker()
+    {
+        using var s = new Session("--dev --lat 40.7842 --lon -73.9655");
+        Steps.NewPlayerToMap(s, Server.NewPhone());
+        Steps.Until(s, "DescFloor \"2层楼\"");
+        Assert.Equal(1, Places(s));
+        var list = s.Do("tap StoreFloor(Clone)");
+        Assert.Contains("FloorSum \"一共有2层楼\"", list);
+        Assert.Contains("\"Central Park West, New York\"", list);
+        Assert.Contains("\"我是一个大红包!\"", list);   // the item pack
+
+        s.Play("click RedBagInfoList/ButtonInfoCardClose", "drag 3000 0", "wait 2");
+        Assert.Equal(0, Places(s));
+        Assert.DoesNotContain("StoreFloor", s.Screen);
+    }
+}
