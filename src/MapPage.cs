@@ -890,6 +890,7 @@ public class MapPage : MonoBehaviour
                                     {
                                         Global.currentUserInfo.tags = delResponse.data.tags;
                                         myInfoPage.m_TagList.numItems = GetUserSubTagCount + 1;
+                                        MessageDispatcher.SendMessage(ObserveType.RoleInfo.ToString());
                                     }
                                 }, null, null);
                         }
