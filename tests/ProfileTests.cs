@@ -20,6 +20,7 @@ public class ProfileTests
 
         using var s = new Session("--dev");
         Assert.Contains("MyTagsPage [JieMian=0]", Steps.ReturningToMap(s, phone));
+        Steps.Until(s, "TagList (5 items)");
         s.Play("pick TagList 1", "click MyTagsPage/ButtonOk");
         Steps.Until(s, "MyTagsPage [JieMian=1]");
         s.Do("click ButtonOk");

@@ -13,9 +13,10 @@ public static class Steps
         Until(s, "StartPage [YunXing=2]");
         if (female) s.Do("click FemaleButton");
         s.Do("click OkButton");
-        Until(s, "MyTagsPage [JieMian=0]");
+        // The tag pages open before their lists arrive: wait for the catalogue, then for the sub-tags.
+        Until(s, "TagList (5 items)");
         s.Play("pick TagList 2", "click MyTagsPage/ButtonOk");
-        Until(s, "MyTagsPage [JieMian=1]");
+        Until(s, "TagList (3 items)");
         s.Play("pick TagList 0", "pick TagList 1", "click ButtonOk");
         return ClosePopups(s);
     }
