@@ -30,15 +30,16 @@ public class ProfileTests
             Assert.Contains(label, profile);
 
         s.Play("click MyInfoButton", "click MyInfoPage/NameLabel", "type ContentInput0 小考拉");
-        Assert.Contains("tip: 修改成功", s.Do("click SaveButton"));
+        After(s, "click SaveButton", "tip: 修改成功");
         s.Play("click MyInfoPage/BriefLabel", "type ContentInput1 爱吃桉树叶", "click SaveButton");
         // Two sub-tags added from the tag edit page, then the last one removed.
-        s.Play("click TagListItemAdd", "pick TagEditPage/TagList 0", "pick TagEditPage/TagList 1", "click TagEditPage/SaveButton");
-        Assert.Contains("TagListItemEdit \"学生\"", s.Screen);
+        After(s, "click TagListItemAdd", "TagListItem \"老师\"");
+        s.Play("pick TagEditPage/TagList 0", "pick TagEditPage/TagList 1");
+        After(s, "click TagEditPage/SaveButton", "TagListItemEdit \"学生\"");
         s.Do("click DelButton");
         s.Play("click MyInfoPage/PhoneLabel", "type ShouJiHaoMa " + payPhone, "click HuoQuDuanXin");
         s.Do("type YanZhengMa " + Server.SmsCode(payPhone));
-        Assert.Contains("PhoneLabel \"" + payPhone + "\"", s.Do("click SaveButton"));
+        After(s, "click SaveButton", "PhoneLabel \"" + payPhone + "\"");
 
         profile = s.Do("click MyInfoPage/BackButton");
         Assert.Contains("NicknameLabel \"小考拉\"", profile);
@@ -54,13 +55,21 @@ public class ProfileTests
         Steps.NewPlayerToMap(s, Server.NewPhone());
         s.Play("click ButtonSpace", "click MyInfoButton", "click MyInfoPage/NameLabel", "type ContentInput0");
         // The server refuses it; the page stays with the status on its save button and the name is kept.
-        Assert.Contains("SaveButton \"0\"", s.Do("click SaveButton"));
+        After(s, "click SaveButton", "SaveButton \"0\"");
         Assert.Contains("NameLabel \"考拉", s.Do("click MyInfoEditorPage/BackButton"));
 
         // 厨师 is held already: the server names it and the page stays; an empty own tag is not sent.
-        s.Play("click TagListItemAdd", "pick TagEditPage/TagList 0");
-        Assert.Contains("tip: 已经有这个标签了：厨师", s.Do("click TagEditPage/SaveButton"));
+        After(s, "click TagListItemAdd", "TagListItem \"厨师\"");
+        s.Do("pick TagEditPage/TagList 0");
+        After(s, "click TagEditPage/SaveButton", "tip: 已经有这个标签了：厨师");
         Assert.Contains("Component TagEditPage", s.Screen);
         Assert.Contains("tip: 请填写标签内容", s.Play("click WriteButton", "click SaveButton"));
+    }
+
+    /// <summary>Runs the command, then lets the game run until the screen shows the text (answers may come late).</summary>
+    internal static string After(Session s, string command, string text)
+    {
+        s.Do(command);
+        return Steps.Until(s, text);
     }
 }

@@ -30,23 +30,26 @@ public class VipTests
         if (a.Screen.Contains("Component TipExp")) a.Do("click TipExp/CloseButton");
         if (a.Screen.Contains("Component NewUserRedBag")) a.Do("click NewUserRedBag/CloseButton");
         a.Play("click ButtonBury", "type GeShu 2", "type ZongE 1.00", "type KouLing koala");
-        Assert.Contains("tip: 埋红包成功", a.Do("click BuryButton"));
+        ProfileTests.After(a, "click BuryButton", "tip: 埋红包成功");
 
         // B fetches one of them in the AR view, then takes an item pack at the coffee shop.
         using (var b = new Session("--dev" + spot))
         {
             Steps.NewPlayerToMap(b, Server.NewPhone());
             Steps.Until(b, "RedpackFloor");
-            b.Play("wait 2", "click ButtonRedBag");
-            Steps.Until(b, "AR_HUD");
+            b.Do("wait 2");
+            ProfileTests.After(b, "click ButtonRedBag", "tap: Koala");
             b.Play("tap Koala", "click KoalaTouchButton", "click PwdButton", "click ButtonGetRedBag");
             Assert.Contains("MoneyLabel \"0.", Steps.Until(b, "AR_HUD [YunXing=3]"));
+            Steps.Until(b, "    Button CloseButton \"关闭\"");   // the success page's, once the feed is in
             b.Play("click RedBagSuccess/CloseButton", "click TipExp/CloseButton", "click ButtonBack", "gps 23.1512 113.3235");
             Steps.Until(b, "StoreFloor");
-            b.Play("tap StoreFloor(Clone)#1", "click 我是一个大红包!", "click ButtonRedBagGet", "tap Koala", "click KoalaTouchButton");
+            b.Play("tap StoreFloor(Clone)#1", "click 我是一个大红包!");
+            ProfileTests.After(b, "click ButtonRedBagGet", "tap: Koala");
+            b.Play("tap Koala", "click KoalaTouchButton");
             Assert.Contains("StoreName \"考拉咖啡\"", Steps.Until(b, "GetPropPage"));
             b.Play("click ButtonPropPageClose", "click TipExp/CloseButton", "click ButtonBack", "click ButtonSpace");
-            Assert.Contains("Text Name \"咖啡券\"", b.Do("click bagButton"));
+            ProfileTests.After(b, "click bagButton", "Text Name \"咖啡券\"");
         }
 
         a.Play("click ButtonSpace", "click historyButton");
@@ -94,7 +97,7 @@ public class VipTests
     static string ShareFromMap(Session s)
     {
         if (!s.Screen.Contains("Button sharebt ")) s.Do("click MissButton");
-        return s.Do("click sharebt");
+        return ProfileTests.After(s, "click sharebt", "Component Tip");
     }
 
     /// <summary>A call to the game server stand-in, as a page outside the app makes it; returns the answer's data.</summary>
