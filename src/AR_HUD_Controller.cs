@@ -332,7 +332,7 @@ public class AR_HUD_Controller : MonoBehaviour
                                         Global.m_AR_HUD.m_RedBagSuccess.m_MoneyLabel.text = string.Format("{0:F2}", response.data.fetched_kl_money / 100d);
 
                                         // The amount is in cents; the local balance is changed
-                                        // directly without a server round trip.
+                                        // without a server round trip.
                                         Global.UpdateBalance((int)(Global.myAccount.balance + response.data.fetched_kl_money));
                                         Global.HistoryRedpackTotal += (int)response.data.fetched_kl_money;
 
