@@ -49,7 +49,7 @@ public class ARTests
     static void Bury(Session a)
     {
         Steps.NewPlayerToMap(a, Server.NewPhone(), true);
-        a.Play("click ButtonBury", "type GeShu 2", "type ZongE 2.00", "type KouLing koala", "click BuryButton");
+        Steps.Bury(a, "2.00");
     }
 
     /// <summary>The red packet button, then the koala locked and captured: the red packet page.</summary>

@@ -12,7 +12,7 @@ public class MessagesTests
         using var b = new Session(spot);
         string owner = Server.NewPhone(), other = Server.NewPhone();
         Steps.NewPlayerToMap(a, owner);
-        PlacesTests.Bury(a);
+        Steps.Bury(a, "1.00");
         Steps.NewPlayerToMap(b, other);
         Steps.Until(b, "DescFloor \"1层楼\"");
 
@@ -37,7 +37,7 @@ public class MessagesTests
     {
         using var s = new Session("--dev --lat 23.1104 --lon 113.2236");
         Steps.NewPlayerToMap(s, Server.NewPhone());
-        PlacesTests.Bury(s);
+        Steps.Bury(s, "1.00");
         Assert.Contains("tip: 不能不吐槽哟", s.Play("click ButtonComments", "click ButtonPost"));
         s.Play("type DescLabel 第二层", "click ButtonPost");
         Steps.Until(s, "DescFloor \"2层楼\"");

@@ -5,15 +5,6 @@ using Xunit;
 [Collection("game")]
 public class PlacesTests
 {
-    /// <summary>Buries 1.00 yuan as 2 packets with the keyword "koala" from the map.</summary>
-    internal static void Bury(Session s)
-    {
-        s.Play("click ButtonBury", "type GeShu 2", "type ZongE 1.00", "type KouLing koala");
-        // The encrypt box works backwards as written: where the server refuses the first try, the box is needed.
-        if (s.Do("click BuryButton").Contains("当前等级还不能埋口令红包")) s.Play("click SelectBox", "click BuryButton");
-        Assert.Contains("tip: 埋红包成功", s.Output);
-    }
-
     static int Places(Session s) => Regex.Matches(s.Screen, @"Panel Place\(Clone\)").Count;
 
     [Fact]
@@ -24,7 +15,7 @@ public class PlacesTests
         using var b = new Session(spot);
         string owner = Server.NewPhone();
         Steps.NewPlayerToMap(a, owner);
-        Bury(a);
+        Steps.Bury(a, "1.00");
         a.Play("click ButtonComments", "type DescLabel 这里埋了红包", "click ButtonPost");
 
         Steps.NewPlayerToMap(b, Server.NewPhone());

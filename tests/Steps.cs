@@ -28,6 +28,15 @@ public static class Steps
         return ClosePopups(s);
     }
 
+    /// <summary>Buries the total (yuan) as 2 packets with the keyword "koala" from the map and waits for the success tip.</summary>
+    public static void Bury(Session s, string total)
+    {
+        int from = s.Output.Length;
+        s.Play("click ButtonBury", "type GeShu 2", "type ZongE " + total, "type KouLing koala", "click BuryButton");
+        for (int i = 0; i < 20 && s.Output.IndexOf("tip: 埋红包成功", from) < 0; i++) s.Do("wait 0.5");
+        Assert.Contains("tip: 埋红包成功", s.Output.Substring(from));
+    }
+
     /// <summary>Lets the game run (half a second at a time, up to 10 s) until the screen shows the text; returns the screen.</summary>
     public static string Until(Session s, string text)
     {

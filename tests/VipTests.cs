@@ -29,8 +29,7 @@ public class VipTests
         a.Do("wait 0.5");
         if (a.Screen.Contains("Component TipExp")) a.Do("click TipExp/CloseButton");
         if (a.Screen.Contains("Component NewUserRedBag")) a.Do("click NewUserRedBag/CloseButton");
-        a.Play("click ButtonBury", "type GeShu 2", "type ZongE 1.00", "type KouLing koala");
-        ProfileTests.After(a, "click BuryButton", "tip: 埋红包成功");
+        Steps.Bury(a, "1.00");
 
         // B fetches one of them in the AR view, then takes an item pack at the coffee shop.
         using (var b = new Session("--dev" + spot))
