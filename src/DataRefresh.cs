@@ -300,10 +300,10 @@ public class DataRefresh
                     RoleTouchFloor RTF=Global.pois[index].GetComponent<RoleTouchFloor>();
 
                    //当前可放置数量
-                    int canNum = Mathf.Min(getAllMsg.Count,6-RTF.pBuildingTap.Count);
+                    int canNum = Mathf.Min(Mathf.Min(getAllMsg.Count, pack.packList.Count - RTF.pBuildingTap.Count), 6-RTF.pBuildingTap.Count);
 
-                    // At most six buildings stack on one marker. With 2 already present and 5
-                    // messages, canNum is min(5,4)=4, so the 4 newest are taken.
+                    // At most six buildings stack on one marker, one per entry not yet drawn. With 2
+                    // drawn of 4 entries and 3 messages, canNum is min(3,2,4)=2, so the 2 newest are taken.
                     List<GetKLRedpackListResponseData> getMsg = new List<GetKLRedpackListResponseData>();
 
                     getMsg.AddRange(getAllMsg.Take(canNum));

@@ -345,6 +345,7 @@ public class GOKoalaGo : MonoBehaviour
             #region 脚底建筑上Comp的数据赋值
             UI_MapTipButton GComp = (UI_MapTipButton)panel.ui;
             dataComp.mapTipButton = GComp;
+            dataComp.tipUIPanel = panel;
             GComp.m_TipNum.m_title.text = dataComp.InfoData.GainedNum.ToString();
             GComp.m_SumNum.text = dataComp.InfoData.GainedNum.ToString();
             GComp.m_TipNum.m_button.selectedIndex = GoHelper.MapTipSelectIndex(coordinates.latitude, coordinates.longitude, dataComp.InfoData.GainedNum);//根据Latitude和Longitude设置塔样式
@@ -450,7 +451,7 @@ public class GOKoalaGo : MonoBehaviour
                     .First((o) => o.materials.Length == 0);
                 Material mat = new Material(this.SourceMat);
                 ImageDownHelper.LoadAvatar(mr, mat, datai.avatar);
-
+                poiInfoPoi.GetComponent<RoleTouchFloor>().pBuildingTap.Add(tapHandler);
             }
 
         }

@@ -567,8 +567,10 @@ public class MapPage : MonoBehaviour
                 }
                 else
                 {
-                    // A map refresh already has the message and draws it.
+                    // A map refresh already has the message and draws it; the map takes touch again as after a pin.
                     Global.SendRedBackOrMsg = false;
+                    if (DragEventControll.Inst != null)
+                        DragEventControll.Inst.m_Touch.enabled = true;
                     msgData = null;
                     return;
                 }

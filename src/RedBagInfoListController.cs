@@ -68,12 +68,11 @@ public class RedBagInfoListController {
                     listPage.m_LastItem.m_floorNum.text = string.Format ("1楼");
 
                     string itemTextL = lastData.keyword;
-                    // The mask checks Global.currentRedpack.is_encrypt here, while the list rows
-                    // check each item's own flag.
-                    if (Global.currentRedpack.is_encrypt == 1)
+                    // The mask checks the entry's own flag, as the list rows do.
+                    if (lastData.is_encrypt == 1)
                         listPage.m_LastItem.title = itemTextL;
                     //截短关键词
-                    if (Global.currentRedpack.is_encrypt == 0) {
+                    if (lastData.is_encrypt == 0) {
                         // This keeps countLeht characters and appends a fixed mask. A keyword
                         // shorter than countLeht throws.
                         itemTextL = itemTextL.Substring (0, countLeht);

@@ -20,6 +20,7 @@ public class BuryTests
         Assert.Contains("MyMoney \"9.00元\"", map);
         Assert.Contains("DescFloor \"1层楼\"", map);
         Assert.Contains("Button sharebtmai", map);
+        Assert.Contains("埋红包动作", a.Log);   // the role plays its bury animation
         Steps.NewPlayerToMap(b, Server.NewPhone());
         Steps.Until(b, "DescFloor \"1层楼\"");
     }

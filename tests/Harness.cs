@@ -53,7 +53,7 @@ public sealed class Server : IDisposable
         if (!process.HasExited) process.Kill(true);
     }
 
-    internal static Process Start(string dll, string args, StringBuilder output, bool input = false)
+    internal static Process Start(string dll, string args, StringBuilder output, bool input = false, StringBuilder errors = null)
     {
         var info = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, dll) + " " + args)
         {
@@ -63,7 +63,7 @@ public sealed class Server : IDisposable
         };
         var p = new Process { StartInfo = info };
         p.OutputDataReceived += (s, e) => { if (e.Data != null) lock (output) output.AppendLine(e.Data); };
-        p.ErrorDataReceived += (s, e) => { };
+        p.ErrorDataReceived += (s, e) => { if (e.Data != null && errors != null) lock (errors) errors.AppendLine(e.Data); };
         p.Start();
         p.BeginOutputReadLine();
         p.BeginErrorReadLine();
@@ -74,7 +74,7 @@ public sealed class Server : IDisposable
 /// <summary>One run of the host, played command by command as a person types them.</summary>
 public sealed class Session : IDisposable
 {
-    readonly StringBuilder output = new StringBuilder();
+    readonly StringBuilder output = new StringBuilder(), log = new StringBuilder();
     readonly Process process;
     public readonly string Data;
 
@@ -82,7 +82,7 @@ public sealed class Session : IDisposable
     public Session(string options = "--dev", string data = null)
     {
         Data = data ?? Directory.CreateTempSubdirectory("koalago").FullName;
-        process = Server.Start("Host.dll", options + " --data " + Data, output, true);
+        process = Server.Start("Host.dll", options + " --data " + Data, output, true, log);
         Screen = WaitScreen(0);
     }
 
@@ -91,6 +91,9 @@ public sealed class Session : IDisposable
 
     /// <summary>Everything the host printed so far.</summary>
     public string Output { get { lock (output) return output.ToString(); } }
+
+    /// <summary>The client's log (Debug.Log and the exceptions the player loop caught).</summary>
+    public string Log { get { lock (log) return log.ToString(); } }
 
     /// <summary>Types one command and returns what the host printed for it: errors, tips and the screen.</summary>
     public string Do(string command)

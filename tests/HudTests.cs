@@ -62,16 +62,19 @@ public class HudTests
     [Fact]
     public void AvatarStripHoldsTheTenNewest()
     {
-        // Ten fetches before the player's first poll, which answers ten avatars; one more after it, shown after those.
-        string owner = Account(Server.NewPhone()), other = Account(Server.NewPhone()), phone = Server.NewPhone();
+        // Ten fetches before the player's first poll, the newest by another player, which answers ten avatars, the
+        // newest in front; one more after it, shown in front of those.
+        string owner = Account(Server.NewPhone()), newest = Account(Server.NewPhone()), other = Account(Server.NewPhone()), phone = Server.NewPhone();
         for (int i = 0; i < 10; i++)
-            Call("GoRedpack/FetchKlRedpack", owner, new { id = (int)Bury(owner, 40.5, -70.5, 1, 1), keyword = "恭喜发财" });
+            Call("GoRedpack/FetchKlRedpack", i < 9 ? owner : newest, new { id = (int)Bury(owner, 40.5, -70.5, 1, 1), keyword = "恭喜发财" });
         Account(phone);
         using var s = new Session("--dev");
         Steps.ReturningToMap(s, phone);
-        Steps.Until(s, "#0 Component AdvancedButtonAvatar");
+        Poll(s, "List AvatarList (10 items)");
+        Assert.Matches("#0 Component AdvancedButtonAvatar.*\r?\n.*AvatarButton <" + Avatar(newest), s.Screen);
         Call("GoRedpack/FetchKlRedpack", other, new { id = (int)Bury(owner, 40.5, -70.4, 1, 1), keyword = "恭喜发财" });
         Poll(s, "AvatarButton <" + Avatar(other));
+        Assert.Matches("#0 Component AdvancedButtonAvatar.*\r?\n.*AvatarButton <" + Avatar(other), s.Screen);
         Assert.Contains("List AvatarList (10 items)", s.Screen);
     }
 

@@ -44,5 +44,17 @@ public class MessagesTests
         s.Do("wait 12");   // a refresh of the map brings the same message again
         Assert.Contains("FloorSum \"一共有2层楼\"", s.Do("tap MsgFloor(Clone)"));
         Assert.Matches(@"\ntap: RedpackFloor\(Clone\), MsgFloor\(Clone\), Figure", s.Screen);
+
+        // Six floors, opened before any card: floor 1 (the packet) stands apart, above five rows.
+        s.Do("click RedBagInfoList/ButtonInfoCardClose");
+        for (int floor = 3; floor <= 6; floor++)
+        {
+            s.Play("click ButtonComments", "type DescLabel 第" + floor + "层", "click ButtonPost");
+            Steps.Until(s, "DescFloor \"" + floor + "层楼\"");
+            s.Do("drag 10 0");   // the map drags after each post
+        }
+        var list = s.Do("tap RedpackFloor(Clone)");
+        Assert.Contains("Radio LastItem \"koala\"", list);
+        Assert.Contains("List RedBagList (5 items)", list);
     }
 }

@@ -21,12 +21,23 @@ public class PlacesTests
         Steps.NewPlayerToMap(b, Server.NewPhone());
         Steps.Until(b, "DescFloor \"2层楼\"");
         Assert.Equal(1, Places(b));
+
+        // B's message joins the place that A's own pins drew: one more floor on both maps.
+        b.Play("click ButtonComments", "type DescLabel 我也来了", "click ButtonPost");
+        Steps.Until(b, "DescFloor \"3层楼\"");
+        a.Do("drag 10 0");   // A's map drags after A's post
+        Steps.Until(a, "DescFloor \"3层楼\"");
+        Assert.Contains("tap: RedpackFloor(Clone), MsgFloor(Clone)#1, MsgFloor(Clone)#2, Figure", a.Screen);
+        Steps.Until(a, "MiaoShu \"我也来了\"");   // B's post floats over the marker
+        Assert.DoesNotContain("Exception", a.Log);
+
         var list = b.Do("tap RedpackFloor(Clone)");
-        Assert.Contains("FloorSum \"一共有2层楼\"", list);
+        Assert.Contains("FloorSum \"一共有3层楼\"", list);
         Assert.Contains("DingTitle \"这里埋了红包\"", list);
         Assert.Contains("Radio RedBagListItem \"k", list);
+        Assert.DoesNotContain("LastItem", list);   // the fixed floor 1 only for six or more
 
-        var card = b.Do("pick RedBagList 1");
+        var card = b.Do("pick RedBagList 2");
         Assert.Contains("RedBagInfoCard [LeiXing=0]", card);
         Assert.Contains("NameLabel \"考拉" + owner.Substring(7) + "\"", card);
 

@@ -58,7 +58,7 @@ namespace GameServer
             });
             Program.Route("GoRedpack/GetLatelyFetchUserAvatar", c =>
             {
-                var fresh = Db.FetchLog.Skip(c.User.SeenFetches).Reverse().Take(10)
+                var fresh = Db.FetchLog.Skip(c.User.SeenFetches).Reverse().Take(10).Reverse()   // the ten newest, oldest first
                     .Select(f => new { user_id = f.uid.ToString(), avatar = c.Url(Db.UserById(f.uid)?.Avatar) }).ToList();
                 c.User.SeenFetches = Db.FetchLog.Count;
                 return fresh;
