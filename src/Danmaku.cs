@@ -181,14 +181,14 @@ public class Danmaku : MonoBehaviour
                 // upper bound, giving rows 0 to 2.
                 danmakuObj.y = zone.height / lineCount * UnityEngine.Random.Range(0, lineCount);
                 ImageDownHelper.LoadAvatar(danmakuObj.m_Avatar.GetChild("icon").asLoader, redpackFeeds[index].avatar, false);
-                // This reads Global.currentRedpack even on the store path; plain packets show a
-                // fixed thank-you line and encrypted ones show the feed text.
-                if (Global.currentRedpack.is_encrypt == 0)
+                // Plain packets show a fixed thank-you line; encrypted ones and the store path show
+                // the feed text.
+                if (Global.currentRedpack != null && Global.currentRedpack.is_encrypt == 0)
                 {
                     var str = "谢谢老板，恭喜发财";
                     danmakuObj.m_MiaoShu.text = str;
                 }
-                else if (Global.currentRedpack.is_encrypt == 1)
+                else if (Global.currentRedpack == null || Global.currentRedpack.is_encrypt == 1)
                 {
                     danmakuObj.m_MiaoShu.text = redpackFeeds[index].content;
                 }

@@ -700,6 +700,7 @@ public class MapInfoPointStore : MapInfoPointFunctionBase<GetNearbyStoresRespons
             Debug.LogWarning($"�̼�ID: {storeData.id}---=="  + Time.time + "--user==" +
                       (Time.time - sendTime) + "---==" +sendTime);
             
+            Global.currentRedpack = null;
             Global.currentRedpackUserInfo = null;
             Global.currentStoreInfo = storeData;
 

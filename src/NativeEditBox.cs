@@ -75,12 +75,11 @@ public class NativeEditBox : MonoBehaviour
     }
 
     /// <summary>
-    /// Called by NativeUiHelper.Clear before the box is destroyed: passes on pending text, stops
-    /// reporting and shows the input again if the box hid it.
+    /// Called by NativeUiHelper.Clear before the box is destroyed: stops reporting, so what was
+    /// typed stays reported, and shows the input again if the box hid it.
     /// </summary>
     internal void Close()
     {
-        Sync();
         closed = true;
         focused = false;
         if (hidInput)

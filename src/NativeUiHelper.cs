@@ -40,8 +40,8 @@ public class NativeUiHelper : MonoBehaviour
     }
 
     /// <summary>
-    /// Destroys every native box. The last typed text is passed on first. With immediate the boxes
-    /// are destroyed at once, otherwise at the end of the frame.
+    /// Destroys every native box. With immediate the boxes are destroyed at once, otherwise at the
+    /// end of the frame.
     /// </summary>
     public static void Clear(bool immediate = false)
     {

@@ -2,7 +2,7 @@ using System.Globalization;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Issue 9: finding a red packet with the map's red packet button and opening it in the AR view.</summary>
+/// <summary>Issues 9 and 20: finding a red packet with the map's red packet button and opening it in the AR view.</summary>
 [Collection("game")]
 public class ARTests
 {
@@ -43,6 +43,47 @@ public class ARTests
         c.Do("click PwdButton");
         Fetch(a);   // the owner takes the last one
         Assert.Contains("ErrorLabel \"红包已经被领完了\"", c.Do("click ButtonGetRedBag"));
+    }
+
+    /// <summary>Issue 20: a level-3 player (ten tickets of others, through the server's API) buries a secret-keyword
+    /// packet; the keyword typed into the native box is the one sent.</summary>
+    [Fact]
+    public void TheTypedSecretKeywordOpensThePacket()
+    {
+        string owner = HudTests.Account(Server.NewPhone());
+        for (int i = 0; i < 5; i++)
+            foreach (var t in HudTests.Call("GoUser/GetTickets", HudTests.Account(Server.NewPhone()), new { }).AsArray())
+                HudTests.Call("GoUser/ValidTicket", owner, new { sn = t["sn"].ToString() });
+        HudTests.Call("GoRedpack/SetKlRedpack", owner, new { latitude = 22.75, longitude = 112.95, count = 1, total = 100, keyword = "secretword", encrypt = 0 });
+        using var b = new Session("--dev --lat 22.75 --lon 112.95");
+        Open(b, true);
+        b.Play("click PwdButton", "type PwdInput secretword", "click ButtonGetRedBag");
+        Assert.Contains("MoneyLabel \"1.00\"", Steps.Until(b, "Component RedBagSuccess"));
+    }
+
+    /// <summary>Issue 20: 256 m from a packet its card has no fetch button.</summary>
+    [Fact]
+    public void ACardOutOfRangeHasNoFetchButton()
+    {
+        using var a = new Session("--dev --lat 22.70 --lon 112.90");
+        Bury(a);
+        a.Do("gps 22.7023023 112.90");
+        var card = a.Do("tap RedpackFloor(Clone)");
+        Assert.Contains("RedBagInfoCard [LeiXing=3]", card);
+        Assert.DoesNotContain("ButtonRedBagGet \"", card);
+    }
+
+    /// <summary>Issue 20: the packet of the sockpuppet 路过的考拉 near 天河书店 (data.json) opens through the sockpuppet
+    /// calls and shows its owner's banner.</summary>
+    [Fact]
+    public void ASockpuppetPacketOpensThroughTheSockpuppetCalls()
+    {
+        int from = Server.Log.Length;
+        using var s = new Session("--dev --lat 23.148 --lon 113.3208");
+        Open(s, true);
+        Assert.Matches("BannerLoader <http://[^>]+/avatar/ad-1.png>", s.Screen);
+        foreach (var route in new[] { "GoRedpack/GetRedpackRandSeconds", "GoSockpuppet/CallSockpuppetAddFeed", "GoSockpuppet/CallSockpuppetFetch" })
+            Assert.Contains("POST /" + route + " uid=", Server.Log.Substring(from));
     }
 
     /// <summary>A new player buries 2.00 yuan as 2 packets with the keyword "koala".</summary>

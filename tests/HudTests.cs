@@ -83,7 +83,7 @@ public class HudTests
     }
 
     /// <summary>A phone player with the catalogue tag 餐饮, made through the server's API; returns a token.</summary>
-    static string Account(string phone)
+    internal static string Account(string phone)
     {
         string token = (string)Call("GoUser/LoginByKlMobile", null, new { mobile = phone, pwd = Steps.Password })["token"];
         Call("GoUser/UpdateInitUser", token, new { nickname = (string)null, sn = "", gender = 1 });
@@ -96,7 +96,7 @@ public class HudTests
 
     static string Avatar(string token) => (string)Call("GoUser/GetUserInfo", token, new { uid = 0 })["avatar"];
 
-    static JsonNode Call(string route, string token, object body)
+    internal static JsonNode Call(string route, string token, object body)
     {
         var server = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "server.json")))["server"];
         var json = JsonSerializer.SerializeToNode(body).AsObject();

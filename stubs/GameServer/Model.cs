@@ -42,7 +42,7 @@ namespace GameServer
     public class User
     {
         public int Id, Gender = 1, Exp, Physical, Balance, FetchedTotal, Missed, SeenFetches, TopTag;
-        public string Mobile, Pwd, OpenId, UnionId, Nickname, Profile = "", Avatar, PayPhone, WithdrawPwd, RealName;
+        public string Mobile, Pwd, OpenId, UnionId, Nickname, Profile = "", Avatar, PayPhone, WithdrawPwd, RealName, AdImage;
         public bool Initialized, Sockpuppet, HasPosition;
         public double Lat, Lng;
         public List<int> SubTags = new List<int>();
@@ -134,6 +134,17 @@ namespace GameServer
                 var u = NewUser((string)p["nickname"]);
                 u.Gender = (int)p["gender"];
                 u.Sockpuppet = u.Initialized = true;
+                u.AdImage = (string)p["adImage"];
+                foreach (var b in p["packets"] ?? new JArray())
+                {
+                    int id = NewEntityId();
+                    Packets[id] = new Packet
+                    {
+                        Id = id, Owner = u.Id, Count = (int)b["count"], RemainCount = (int)b["count"], Total = (int)b["total"],
+                        Remain = (int)b["total"], Keyword = (string)b["keyword"], Encrypt = 1, Created = Now, Sockpuppet = true,
+                        Place = PlaceAt((double)b["lat"], (double)b["lng"])
+                    };
+                }
             }
 
             foreach (var s in Ref["stores"])

@@ -102,7 +102,7 @@ namespace GameServer
             uid = u.Id, nickname = u.Nickname, avatar = c.Url(u.Avatar), profile = u.Profile ?? "",
             phone = self ? u.PayPhone ?? "" : "", gender = u.Gender, levelId = Db.LevelOf(u.Exp).level, exp = u.Exp,
             physical = u.Physical, next_level_need = Db.NextLevel(u.Exp).exp, newuserMoney = Db.Cfg("newUserMoney"),
-            tags = UserTags(u), userAdImageUrl = ""
+            tags = UserTags(u), userAdImageUrl = c.Url(u.AdImage)
         };
 
         public static object UserTags(User u)

@@ -55,7 +55,7 @@ namespace UnityEngine.SceneManagement
         public static bool UnloadScene(string sceneName)
         {
             if (!loaded.Remove(sceneName)) return false;
-            foreach (var go in Roots(sceneName)) Object.Destroy(go);
+            foreach (var go in Roots(sceneName)) EngineLoop.DestroyNow(go);
             if (active == sceneName) active = loaded.FirstOrDefault();
             return true;
         }
