@@ -370,6 +370,7 @@ public class GOKoalaGo : MonoBehaviour
                 }
             }
 
+            var recomp = poiInfoPoi.GetComponent<RoleTouchFloor>();
             // Starting at start skips floors that already exist on a reused point. If start is at
             // or beyond the floor count, nothing is built and touch is not re-enabled.
             for (var k = start; k < rendList.Count; k++)
@@ -451,7 +452,7 @@ public class GOKoalaGo : MonoBehaviour
                     .First((o) => o.materials.Length == 0);
                 Material mat = new Material(this.SourceMat);
                 ImageDownHelper.LoadAvatar(mr, mat, datai.avatar);
-                poiInfoPoi.GetComponent<RoleTouchFloor>().pBuildingTap.Add(tapHandler);
+                recomp.pBuildingTap.Add(tapHandler);
             }
 
         }
