@@ -87,8 +87,8 @@ public class AR_HUD_Controller : MonoBehaviour
             });
 
 
-        // Runs once right away and again on every balance change; balance is stored in cents, so
-        // 12345 shows as "123.45".
+        // Runs once right away and again on every balance change until the HUD leaves the stage;
+        // balance is stored in cents, so 12345 shows as "123.45".
         GoHelper.RegisterObserveListenerAndRun(ObserveType.Balance, delegate()
             {
                 if (Global.m_AR_HUD != null)
@@ -115,7 +115,7 @@ public class AR_HUD_Controller : MonoBehaviour
                 }
 
 
-            });
+            }, ar_HUD);
 
         if (Global.m_AR_HUD != null)
         {
@@ -336,9 +336,9 @@ public class AR_HUD_Controller : MonoBehaviour
                                         Global.UpdateBalance((int)(Global.myAccount.balance + response.data.fetched_kl_money));
                                         Global.HistoryRedpackTotal += (int)response.data.fetched_kl_money;
 
-                                        // Added once per successful fetch, so later successes
-                                        // stack extra close handlers.
-                                        Global.m_AR_HUD.m_RedBagSuccess.m_CloseButton.onClick.Add(() =>
+                                        // Set on each successful fetch, replacing the handler of
+                                        // an earlier one.
+                                        Global.m_AR_HUD.m_RedBagSuccess.m_CloseButton.onClick.Set(() =>
                                         {
                                             // The old levelId is compared with the new level; when
                                             // they differ, privileges are fetched before the

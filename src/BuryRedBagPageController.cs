@@ -8,8 +8,8 @@ using UnityEngine;
 public class BuryRedBagPageController : MonoBehaviour
 {
     /// <summary>
-    /// Static toggle that persists across page openings; 1 asks for an encrypted envelope and is
-    /// sent as encrypt.
+    /// Follows the page's check box, from what it shows when the page opens; 1 asks for an
+    /// encrypted envelope and is sent as encrypt.
     /// </summary>
     public static int Is_Encrypt = 1;
 
@@ -32,10 +32,10 @@ public class BuryRedBagPageController : MonoBehaviour
             buryPage.m_SelectBar.visible = false;
         }
 
+        // A ticked box asks for a secret keyword (0); each click flips the box and the flag together.
+        Is_Encrypt = buryPage.m_SelectBox.selected ? 0 : 1;
         buryPage.m_SelectBox.onClick.Add(()=>
             {
-                // Each click flips between 1 and 0 whatever the box shows; the flag can fall out
-                // of step with the checkbox visual.
                 if (Is_Encrypt != 1)
                 {
                     Is_Encrypt = 1;
@@ -54,7 +54,7 @@ public class BuryRedBagPageController : MonoBehaviour
         GoHelper.RegisterObserveListenerAndRun(ObserveType.Balance, delegate()
         {
             buryPage.m_TitleLabel.text = string.Format("{0:F2}", Global.myAccount.balance / 100d);
-        });
+        }, buryPage);
 
         if (Global.DefaultRedpackKeywords != null)
         {
@@ -146,16 +146,21 @@ public class BuryRedBagPageController : MonoBehaviour
             }
         }
 
+        int c;
+        if (!int.TryParse(GeShu.text, out c))
+        {
+            Global.ShowTip("个数格式有误");
+            return;
+        }
+
         Global.ShowLoading();
         //设置这个此位置，用于判断广告弹序
         Global.SendRedBackOrMsg = true;
 
 
-        // GeShu is not validated, so non-numeric input throws here after the loading overlay is
-        // already up.
-        int c = System.Convert.ToInt32(GeShu.text);
-        // Yuan becomes integer cents by truncation: 1.239 becomes 123.
-        int t = (int)(System.Convert.ToDouble(ZongE.text) * 100);
+        // Yuan becomes integer cents. The rounding takes off the floating-point error (0.29 * 100 is
+        // 28.999...), and the cast still drops a fraction of a cent: 1.239 becomes 123.
+        int t = (int)System.Math.Round(System.Convert.ToDouble(ZongE.text) * 100, 2);
 
         if (Application.isEditor)
         {
@@ -212,7 +217,7 @@ public class BuryRedBagPageController : MonoBehaviour
                     }
                     else
                     {
-                        Global.ShowTip(response.data.msg);
+                        Global.ShowTip(string.Format("错误码：{0}", response.data.status));
                     }
                 }
             }

@@ -38,7 +38,7 @@ public class CashListPageController : MonoBehaviour
             cashPage.m_TakeButton.title = String.Format("{0:F2}元可提现", takeMoney / 100.0F);
             cashPage.m_TakeButton.grayed = takeMoney == 0;
             cashPage.m_TakeButton.enabled = takeMoney > 0;
-        });
+        }, cashPage);
 
         //兼容iphonX 加virltual 基础红包无法显示
         MapPage.SetListVirtualAndMakeEmpty(cashPage.m_HistoryList);
@@ -104,7 +104,7 @@ public class CashListPageController : MonoBehaviour
             GoHelper.RegisterObserveListenerAndRun(ObserveType.Balance, () =>
             {
                 takePage.m_AvailableMoney.text = String.Format("{0:F2}元可提现", Global.AvailableTakeMoney / 100.0F);
-            });
+            }, takePage);
 
             takePage.m_closeButton.onClick.Add(() =>
             {
@@ -153,7 +153,7 @@ public class CashListPageController : MonoBehaviour
                         takePage.m_ShouXuFei.text = String.Format("手续费{0:F2}元", cash);
                     }
                 }
-            });
+            }, takePage);
 
             takePage.m_AmountLabel.onChanged.Add(()=>
             {

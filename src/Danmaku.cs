@@ -80,8 +80,7 @@ public class Danmaku : MonoBehaviour
             {
 
             });
-            // The expiry coroutine only runs on the red-packet path; comments launched for a store
-            // are never aged or removed here.
+            // The expiry coroutine ages and removes the launched comments, on both paths.
             StartCoroutine(CheckExpire());
         }
         else if (Global.currentStoreInfo != null)
@@ -110,7 +109,7 @@ public class Danmaku : MonoBehaviour
                 }
                 StartCoroutine(LaunchDanmaku2());
             });
-
+            StartCoroutine(CheckExpire());
         }
     }
     

@@ -141,7 +141,7 @@ public class DataRefresh
         var packId = responsePack.Id;
         var index = Global.packList.FindIndex(o => o.Id == packId);
         // An unknown place gets a new group. Only the converted coordinates are copied in; its Id
-        // is not set here.
+        // follows from them.
         if (index < 0)
         {
             Global.packList.Add(new GetKlRedpackPackListResponseData { latitude = responsePack.latitude, longitude = responsePack.longitude, packList = new List<GetKLRedpackListResponseData>() });
@@ -352,7 +352,7 @@ public class DataRefresh
                     tipButton.m_DescFloor.text = string.Format("{0}层楼", RTF.pBuildingTap.Count);
 
                     //提高热点化程度  
-                    Global.pois[index].tipUIPanel.transform.parent.localPosition +=new Vector3(0,5+10*(RTF.pBuildingTap.Count-1),0);
+                    Global.pois[index].tipUIPanel.transform.parent.localPosition =new Vector3(0,5+10*(RTF.pBuildingTap.Count-1),0);
 
                     //位置信息的染色
                     List<GetKLRedpackListResponseData> dyeGetMsg = new List<GetKLRedpackListResponseData>();

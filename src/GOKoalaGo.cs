@@ -247,8 +247,8 @@ public class GOKoalaGo : MonoBehaviour
         PlaceTipData dataComp = null;
        
 
-        // In the reuse path, coordinates stays null when the caller passes none, and the tip style
-        // call below then dereferences it.
+        // Without coordinates from the caller they are taken from the point, on every path, for the
+        // tip style below.
         if (start != 0 )
         {
             var info = Global.pois.FirstOrDefault(o => o.InfoData.Id == Id);
@@ -256,6 +256,8 @@ public class GOKoalaGo : MonoBehaviour
             {
                 poiInfoPoi = info.InfoData.parent.gameObject;
                 dataComp = poiInfoPoi.GetComponent<PlaceTipData>();
+                if (coordinates == null)
+                    coordinates = new Coordinates(dataComp.InfoData.Latitude, dataComp.InfoData.Longitude, 0);
             }
             else
             {

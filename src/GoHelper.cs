@@ -3,6 +3,7 @@ using System.Globalization;
 using System.IO;
 using System.Net.Http;
 using com.ootii.Messages;
+using FairyGUI;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
@@ -133,15 +134,19 @@ public static class GoHelper
         });
     }
 
-    public static void RegisterObserveListener(ObserveType type, Action action)
+    /// <summary>Registers the listener; with an owner page it is removed when the page leaves the stage.</summary>
+    public static void RegisterObserveListener(ObserveType type, Action action, GObject owner = null)
     {
-        MessageDispatcher.AddListener(type.ToString(), message => action());
+        MessageHandler handler = message => action();
+        MessageDispatcher.AddListener(type.ToString(), handler);
+        if (owner != null)
+            owner.onRemovedFromStage.Add(() => MessageDispatcher.RemoveListener(type.ToString(), handler));
     }
 
     /// <summary>Registers the listener and runs it once at once, so a page shows the current data.</summary>
-    public static void RegisterObserveListenerAndRun(ObserveType type, Action action)
+    public static void RegisterObserveListenerAndRun(ObserveType type, Action action, GObject owner = null)
     {
-        RegisterObserveListener(type, action);
+        RegisterObserveListener(type, action, owner);
         action();
     }
 

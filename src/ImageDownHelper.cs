@@ -127,8 +127,8 @@ public static class ImageDownHelper
             requestQueue.Add(imageUrl, new List<Action<Texture2D>>() { downloadFinishAction });
             new HTTPRequest(new Uri(imageUrl), (request, avatarResponse) =>
             {
-                // A null response leaves the state entry with a null texture, so later calls for
-                // this URL only queue and their actions are never run.
+                // A null response (the download failed) drops the state entry and its waiters, so
+                // the next call for this URL downloads it again.
                 if (avatarResponse != null)
                 {
                     var texture = avatarResponse.DataAsTexture2D;
@@ -145,6 +145,11 @@ public static class ImageDownHelper
                         actions[0].Invoke(texture);
                         actions.RemoveAt(0);
                     }
+                }
+                else
+                {
+                    cachedTextures.Remove(imageUrl);
+                    requestQueue.Remove(imageUrl);
                 }
 
             }).Send();

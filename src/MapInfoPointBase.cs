@@ -403,7 +403,7 @@ public class MapInfoPointMsg : MapInfoPointFunctionBase<GetLocationMsg>
         
     }
 
-    public override MapInfoPointType PlaceType => MapInfoPointType.Store;
+    public override MapInfoPointType PlaceType => MapInfoPointType.Msg;
 
     public override int GainedNum
     {
@@ -577,9 +577,8 @@ public class MapInfoPointRedpackPack: MapInfoPointBase<GetKlRedpackPackListRespo
         {
             if (RawData.packList.Count < 1)
                 return -1;
-            // The Id can be negative for southern or western coordinates, and then % gives a
-            // negative index.
-            var mod = (int) (Id%RawData.packList.Count);
+            // The Id is negative in the southern hemisphere, where % gives a negative remainder.
+            var mod = (int) Math.Abs(Id%RawData.packList.Count);
             return mod; }
     }
 

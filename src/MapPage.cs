@@ -666,7 +666,7 @@ public class MapPage : MonoBehaviour
         GoHelper.RegisterObserveListenerAndRun(ObserveType.Phone, () =>
         {
             phoneEditBox.text = Global.currentUserInfo.phone;
-        });
+        }, phonePage);
         
         phonePage.m_SaveButton.onClick.Add(() =>
         {
@@ -886,7 +886,7 @@ public class MapPage : MonoBehaviour
                     cell.m_DelButton.onClick.Clear();
                     cell.m_DelButton.onClick.Add(() =>
                     {
-                        var cellIndex = myInfoPage.m_TagList.GetChildIndex(cell);
+                        var cellIndex = myInfoPage.m_TagList.ChildIndexToItemIndex(myInfoPage.m_TagList.GetChildIndex(cell));
                         if (cellIndex > -1)
                         {
                             new DelTags().Send(

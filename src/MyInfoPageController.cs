@@ -31,7 +31,7 @@ public class MyInfoPageController : MonoBehaviour
             myInfoPage.m_NameLabel.title = Global.currentUserInfo.nickname;
             
             myInfoPage.m_BriefLabel.title = Global.currentUserInfo.profile;
-        }));
+        }), myInfoPage);
         
         myInfoPage.m_NameLabel.onClick.Add((() =>
         {
@@ -46,7 +46,7 @@ public class MyInfoPageController : MonoBehaviour
         GoHelper.RegisterObserveListenerAndRun(ObserveType.Phone, (() =>
         {
             myInfoPage.m_PhoneLabel.title = Global.currentUserInfo.phone;
-        }));
+        }), myInfoPage);
 
         myInfoPage.m_PhoneLabel.onClick.Add((() =>
         {

@@ -45,7 +45,7 @@ public class MyPhoneInfoEditorPageController : MonoBehaviour
             {
                 nativeInput.SetTextNative(Global.currentUserInfo.phone);
             }
-        }));
+        }), editorPage);
 
         nativeInput = NativeUiHelper.Create(editorPage.m_ShouJiHaoMa);
         yanzhengmaInput = NativeUiHelper.Create(editorPage.m_YanZhengMa);

@@ -43,6 +43,12 @@ public class MyTagsPageController : MonoBehaviour
         
         // Stays null until the catalog arrives, which makes the OK button do nothing before then.
         List<TagType> pTags = null;
+        // A failed request hides the loading overlay and says so.
+        Action failed = () =>
+        {
+            Global.HideLoading();
+            Global.ShowTip("当前网络不佳...");
+        };
             
         Global.ShowLoading();
             
@@ -67,9 +73,7 @@ public class MyTagsPageController : MonoBehaviour
                 }
             };
             firstRegPage.m_TagList.numItems = tags.Count;
-        }, () =>
-        {
-        });
+        }, failed);
         
         firstRegPage.m_ButtonOk.onClick.Add((() =>
         {
@@ -121,8 +125,8 @@ public class MyTagsPageController : MonoBehaviour
                     
                     MapPage.SetListVirtualAndMakeEmpty(secondRegPage.m_TagList, false);
                     
-                    // The second page has no back button; it can only be closed by a successful
-                    // update.
+                    // The second page has no back button; it is closed by a successful update, or
+                    // when its list fails to load.
                     secondRegPage.m_ButtonBack.visible = false;
                     secondRegPage.m_JieMian.selectedIndex = 1;
 
@@ -146,7 +150,12 @@ public class MyTagsPageController : MonoBehaviour
                             }
                         };
                         secondRegPage.m_TagList.numItems = subTags.Count;
-                    }, null);
+                    }, () =>
+                    {
+                        // Without its list the second page goes, so the first can be confirmed again.
+                        failed();
+                        Global.RemovePage(secondRegPage);
+                    });
                     
                     secondRegPage.m_HuanYiPi.onClick.Add((() =>
                     {
@@ -203,17 +212,11 @@ public class MyTagsPageController : MonoBehaviour
                             {
                                 closeAction();
                             }
-                        }, () =>
-                        {
-                            if (closeAction != null)
-                            {
-                                closeAction();
-                            }
-                        });
+                        }, failed);   // both pages stay open, so OK can be pressed again
                         
                     }));
                     
-                });
+                }, failed);
                     
             }
         }));

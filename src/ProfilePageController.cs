@@ -29,17 +29,17 @@ public class ProfilePageController : MonoBehaviour
         {
             // Balance is held in cents, so 250 shows as "2.50".
             profilePage.m_MoneyLabel.text = string.Format("{0:F2}", Global.myAccount.balance / 100.0);
-        }));
+        }), profilePage);
 
         GoHelper.RegisterObserveListenerAndRun(ObserveType.Level, (() =>
         {
             profilePage.m_DengJi.text = string.Format("Lv.{0}", Global.currentUserInfo.levelId);
-        }));
+        }), profilePage);
 
         GoHelper.RegisterObserveListenerAndRun(ObserveType.Physical, (() =>
         {
             profilePage.m_TiLi.text = string.Format("体力：{0}", Global.currentUserInfo.physical);
-        }));
+        }), profilePage);
 
         GoHelper.RegisterObserveListenerAndRun(ObserveType.Exp, (() =>
         {
@@ -52,12 +52,12 @@ public class ProfilePageController : MonoBehaviour
                 expStr += string.Format(", id1: {0}, id2: {1}", Global.user.openid, Global.user.unionid);
             }
             profilePage.m_JingYan.text = expStr;
-        }));
+        }), profilePage);
 
         GoHelper.RegisterObserveListenerAndRun(ObserveType.UserInfo, (() =>
         {
             profilePage.m_NicknameLabel.text = Global.currentUserInfo.nickname;
-        }));
+        }), profilePage);
 
         // The label's designed text is kept so it can return when the profile text is later
         // emptied.
@@ -72,7 +72,7 @@ public class ProfilePageController : MonoBehaviour
             {
                 profilePage.m_DescLabel.text = Global.currentUserInfo.profile;
             }
-        }));
+        }), profilePage);
 
         // Shared by the renderer and the RoleInfo listener; the parent tag goes first, then its
         // sub-tags in order.
@@ -103,7 +103,7 @@ public class ProfilePageController : MonoBehaviour
             // numItems is set after rebuilding, so the list redraws from the new contents; with no
             // tags it becomes empty.
             profilePage.m_TagList.numItems = roleTags.Count;
-        }));
+        }), profilePage);
         
         profilePage.m_IdLabel.text = string.Format("ID {0}", Global.myAccount.id);
         

@@ -69,7 +69,7 @@ public class RechagePageController : MonoBehaviour {
                 page.m_MomeyLabel.text = string.Format("{0:F2}", Global.myAccount.balance / 100d);
                 page.m_RechargeList.SelectNone();
                 page.m_BuyButton.visible = false;
-            }
+            }, page
         );
 
 

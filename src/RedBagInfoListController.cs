@@ -94,7 +94,7 @@ public class RedBagInfoListController {
                     string textMessage = lastData.content;
                     // \p{Cs} strips UTF-16 surrogate code units, which removes emoji and any other
                     // character outside the BMP.
-                    string textNoEmoji = System.Text.RegularExpressions.Regex.Replace(textMessage, @"\p{Cs}", string.Empty); 
+                    string textNoEmoji = System.Text.RegularExpressions.Regex.Replace(textMessage ?? string.Empty, @"\p{Cs}", string.Empty); 
                     if (textNoEmoji.Length > msgLenht) {
                         textNoEmoji = textNoEmoji.Substring (0, msgLenht);
                         textNoEmoji += "...";
@@ -159,7 +159,7 @@ public class RedBagInfoListController {
                                 btnItem.m_floorNum.text = string.Format ("{0}楼", oldListCount - index);
                                 btnItem.m_LouCengLieBiao.selectedIndex = 2;
                                 string textMessage = data.content;
-                                string textNoEmoji = System.Text.RegularExpressions.Regex.Replace(textMessage, @"\p{Cs}", string.Empty); 
+                                string textNoEmoji = System.Text.RegularExpressions.Regex.Replace(textMessage ?? string.Empty, @"\p{Cs}", string.Empty); 
                                 if (textNoEmoji.Length > msgLenht) {
                                     textNoEmoji = textNoEmoji.Substring (0, msgLenht);
                                     textNoEmoji += "...";
@@ -225,15 +225,14 @@ public class RedBagInfoListController {
                                 btnItem.m_floorNum.text = string.Format ("{0}楼", oldListCount - index);
                                 btnItem.m_LouCengLieBiao.selectedIndex = 2;
                                 string textMessage = data.content;
-                                // This branch handles empty content and cuts by length but does
-                                // not strip surrogates. A cut can therefore split a surrogate
-                                // pair.
+                                // This branch handles empty content and keeps surrogates; the cut
+                                // stops before a pair it would split.
                                 if (string.IsNullOrEmpty (textMessage)) {
                                     btnItem.m_DingTitle.text = string.Empty;
                                     break;
                                 }
                                 if (textMessage.Length > msgLenht) {
-                                    textMessage = textMessage.Substring (0, msgLenht);
+                                    textMessage = textMessage.Substring (0, char.IsHighSurrogate (textMessage [msgLenht - 1]) ? msgLenht - 1 : msgLenht);
                                     textMessage += "...";
                                 }
 

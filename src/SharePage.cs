@@ -19,6 +19,9 @@ public class SharePage : MonoBehaviour
 
     public WelroTor.Response.GetUserLevelInfoResponseData Userdata;
 
+    // The SharePage kept alive across reloads of the start scene.
+    private static SharePage kept;
+
 
 
     // Use this for initialization
@@ -34,6 +37,14 @@ public class SharePage : MonoBehaviour
             IsDebugMode = true;
         }
         Global.IsDebugMode = IsDebugMode;
+        // A reload of the start scene (logout) brings another SharePage: the one kept alive goes on
+        // receiving the callbacks, and the new one goes.
+        if (kept != null && kept != this)
+        {
+            Destroy(gameObject);
+            return;
+        }
+        kept = this;
         // The handlers must be assigned before any Authorize, GetUserInfo or share call, or the
         // results are dropped.
         ssdk = GetComponent<cn.sharesdk.unity3d.ShareSDK>();

@@ -114,6 +114,7 @@ public class StartPage : MonoBehaviour
         if (!string.IsNullOrEmpty(www.error))
             UnityEngine.Debug.LogError(www.error);
         byte[] pdb = www.bytes;
+        www.Dispose();
         //使用的时候需要搭配热更DLL，像上面的Demo没有使用InMemoryAssembly的时候在单步的时候需要Pdb加载的话需要从文件中去读取，文件和InMemoryAssembly要一致.
         using (MemoryStream fs = new MemoryStream(dll))
         {
@@ -134,6 +135,10 @@ public class StartPage : MonoBehaviour
     static string FilePathInStreamingAssets(string fileName)
     {
         var filePath = string.Format("{0}/{1}", Application.streamingAssetsPath, fileName);
+        // WWW takes a URL: Android's path comes with its jar:file:// scheme, the other platforms'
+        // are plain paths.
+        if (!filePath.Contains("://"))
+            filePath = "file://" + filePath;
         return filePath;
     }
 

@@ -27,9 +27,9 @@ public class TimeController : MonoBehaviour
         }
 
         time = Time.time;
-        // The gesture is reset only while a drag is active; TempTime is then set to -1, so it
-        // fires once until SetTime runs again.
-        if ((currentTime + TempTime) > time && TwoXOrbitGesture.Inst.dragModel != TwoXOrbitGesture.DragMode.None)
+        // Once the timeout has passed, the gesture is reset only while a drag is active; TempTime
+        // is then set to -1, so it fires once until SetTime runs again.
+        if (time >= (currentTime + TempTime) && TwoXOrbitGesture.Inst.dragModel != TwoXOrbitGesture.DragMode.None)
         {
             TwoXOrbitGesture.Inst.SetDragState(TwoXOrbitGesture.DragMode.None);
             resetTime();

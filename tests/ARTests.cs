@@ -21,6 +21,8 @@ public class ARTests
         Assert.InRange(amount, 0.01, 1.99);
         Assert.Contains($"TitleLabel \"{10 + amount:F2}\"", won);
         Assert.Contains($"MyMoney \"{10 + amount:F2}元\"", b.Do("click ButtonBack"));
+        Steps.Bury(b, "1.00");   // the closed AR view no longer follows the balance
+        Assert.DoesNotContain("AR HUD尚未初始化", b.Output);
         Assert.Contains("领取人数:1/2", a.Play("click ButtonSpace", "click historyButton"));
     }
 
@@ -50,10 +52,7 @@ public class ARTests
     [Fact]
     public void TheTypedSecretKeywordOpensThePacket()
     {
-        string owner = HudTests.Account(Server.NewPhone());
-        for (int i = 0; i < 5; i++)
-            foreach (var t in HudTests.Call("GoUser/GetTickets", HudTests.Account(Server.NewPhone()), new { }).AsArray())
-                HudTests.Call("GoUser/ValidTicket", owner, new { sn = t["sn"].ToString() });
+        string owner = HudTests.LevelThree(Server.NewPhone());
         HudTests.Call("GoRedpack/SetKlRedpack", owner, new { latitude = 22.75, longitude = 112.95, count = 1, total = 100, keyword = "secretword", encrypt = 0 });
         using var b = new Session("--dev --lat 22.75 --lon 112.95");
         Open(b, true);
@@ -84,6 +83,20 @@ public class ARTests
         Assert.Matches("BannerLoader <http://[^>]+/avatar/ad-1.png>", s.Screen);
         foreach (var route in new[] { "GoRedpack/GetRedpackRandSeconds", "GoSockpuppet/CallSockpuppetAddFeed", "GoSockpuppet/CallSockpuppetFetch" })
             Assert.Contains("POST /" + route + " uid=", Server.Log.Substring(from));
+    }
+
+    /// <summary>A store's comment flies over its AR view again and again, each time leaving after some seconds.</summary>
+    [Fact]
+    public void AStoresCommentsFlyOverItsARViewAndLeaveIt()
+    {
+        HudTests.Call("GoFeed/AddFeed", HudTests.Account(Server.NewPhone()), new { id = 3, content = "面包真香" });
+        using var s = new Session("--dev --lat 23.153 --lon 113.3195");
+        Steps.NewPlayerToMap(s, Server.NewPhone());
+        Steps.Until(s, "StoreFloor");
+        s.Play("tap StoreFloor(Clone)", "click ButtonRedBagGet");
+        Steps.Until(s, "MiaoShu \"面包真香\"");
+        s.Do("wait 30");
+        Assert.InRange(Regex.Matches(s.Screen, "MiaoShu \"面包真香\"").Count, 1, 8);
     }
 
     /// <summary>A new player buries 2.00 yuan as 2 packets with the keyword "koala".</summary>

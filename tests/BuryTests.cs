@@ -39,5 +39,24 @@ public class BuryTests
         s.Play("type GeShu 2", "type ZongE 0.01");
         Assert.Contains("tip: 单个红包的币值不能小于0.01个元", s.Do("click BuryButton"));
         Assert.Contains("MyMoney \"10.00元\"", s.Screen);
+        s.Play("type GeShu x", "type ZongE 1");
+        Assert.Contains("tip: 个数格式有误", s.Do("click BuryButton"));
+        Assert.DoesNotContain("LoadingPage", s.Screen);
+        s.Play("type GeShu 1", "type ZongE 0.29");   // 0.29 * 100 falls just under 29 in floating point
+        Assert.Contains("MyMoney \"9.71元\"", s.Do("click BuryButton"));
+    }
+
+    /// <summary>A level-3 player ticks the keyword box and closes the page: reopened, the page starts unticked, as
+    /// an ordinary packet.</summary>
+    [Fact]
+    public void TheKeywordBoxStartsAsItShowsOnEachOpening()
+    {
+        string phone = Server.NewPhone();
+        HudTests.LevelThree(phone);
+        using var s = new Session("--dev --lat 22.65 --lon 112.85");
+        Steps.ReturningToMap(s, phone);
+        s.Play("click ButtonBury", "click SelectBox", "click RedBagCloseButton", "click ButtonBury");
+        s.Play("type GeShu 1", "type ZongE 1", "type KouLing koala", "click BuryButton");
+        Assert.Matches("SetKlRedpack\\] -> \\{[^\\n]*\"encrypt\":1[,}]", s.Log);
     }
 }

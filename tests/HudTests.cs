@@ -94,6 +94,16 @@ public class HudTests
         return token;
     }
 
+    /// <summary>An account raised to level 3 by the tickets of ten other players.</summary>
+    internal static string LevelThree(string phone)
+    {
+        string token = Account(phone);
+        for (int i = 0; i < 5; i++)
+            foreach (var t in Call("GoUser/GetTickets", Account(Server.NewPhone()), new { }).AsArray())
+                Call("GoUser/ValidTicket", token, new { sn = t["sn"].ToString() });
+        return token;
+    }
+
     static JsonNode Bury(string token, double lat, double lng, int count, int total) => Call("GoRedpack/SetKlRedpack", token,
         new { latitude = lat, longitude = lng, count, total, keyword = "", encrypt = 1 })["redpack_info"]?["redpack_id"];
 

@@ -46,6 +46,18 @@ public class PlacesTests
         Assert.DoesNotContain("RedpackFloor", b.Screen);
     }
 
+    /// <summary>Three packets at a place in the southern hemisphere (a negative place Id) stand as one place.</summary>
+    [Fact]
+    public void APlaceInTheSouthernHemisphereStands()
+    {
+        string owner = HudTests.Account(Server.NewPhone());
+        for (int i = 0; i < 3; i++)
+            HudTests.Call("GoRedpack/SetKlRedpack", owner, new { latitude = -33.86, longitude = 151.2, count = 1, total = 100, keyword = "", encrypt = 1 });
+        using var s = new Session("--dev --lat -33.86 --lon 151.2");
+        Steps.NewPlayerToMap(s, Server.NewPhone());
+        Steps.Until(s, "DescFloor \"3层楼\"");
+    }
+
     /// <summary>The store and its item pack come in two lists and stand as one place; a drag far away takes
     /// the place out of the list and its marker off the map.</summary>
     [Fact]

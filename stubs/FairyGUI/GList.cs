@@ -34,6 +34,9 @@ namespace FairyGUI
         public void SetVirtual() { isVirtual = true; }
         public void SetVirtualAndLoop() { isVirtual = true; }
 
+        /// <summary>Every item is a child here, so a child's index is its item index.</summary>
+        public int ChildIndexToItemIndex(int index) { return index; }
+
         public override GObject AddChildAt(GObject child, int index)
         {
             if (child is GButton button) { button.selected = false; button.changeStateOnClick = false; }
