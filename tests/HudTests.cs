@@ -104,7 +104,7 @@ public class HudTests
         return token;
     }
 
-    static JsonNode Bury(string token, double lat, double lng, int count, int total) => Call("GoRedpack/SetKlRedpack", token,
+    internal static JsonNode Bury(string token, double lat, double lng, int count, int total) => Call("GoRedpack/SetKlRedpack", token,
         new { latitude = lat, longitude = lng, count, total, keyword = "", encrypt = 1 })["redpack_info"]?["redpack_id"];
 
     static string Avatar(string token) => (string)Call("GoUser/GetUserInfo", token, new { uid = 0 })["avatar"];

@@ -52,7 +52,7 @@ public class PlacesTests
     {
         string owner = HudTests.Account(Server.NewPhone());
         for (int i = 0; i < 3; i++)
-            HudTests.Call("GoRedpack/SetKlRedpack", owner, new { latitude = -33.86, longitude = 151.2, count = 1, total = 100, keyword = "", encrypt = 1 });
+            HudTests.Bury(owner, -33.86, 151.2, 1, 100);
         using var s = new Session("--dev --lat -33.86 --lon 151.2");
         Steps.NewPlayerToMap(s, Server.NewPhone());
         Steps.Until(s, "DescFloor \"3层楼\"");
