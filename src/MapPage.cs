@@ -99,7 +99,7 @@ public class MapPage : MonoBehaviour
     /// </summary>
     private int lastSelectedIndex;
 
-    private float escapedTime;
+    private float elapsedTime;
 
     private int CaptureTapCount;
     private int CatureTapMax;
@@ -175,13 +175,13 @@ public class MapPage : MonoBehaviour
         // This is the poll timer. Start seeds it at 9, so the first poll fires about one second
         // after launch. After that it restarts from a random 0–4, so polls land every 6–10 seconds
         // rather than in lockstep with other clients.
-        if (this.escapedTime < 10f)
+        if (this.elapsedTime < 10f)
         {
-            this.escapedTime += Time.deltaTime;
+            this.elapsedTime += Time.deltaTime;
             return;
         }
 
-        this.escapedTime = UnityEngine.Random.Range(0f, 4f);
+        this.elapsedTime = UnityEngine.Random.Range(0f, 4f);
 
         // Polling only runs once a location manager exists, because the keepalive sends the
         // current coordinates.
@@ -387,7 +387,7 @@ public class MapPage : MonoBehaviour
 
         GameHUD_Controller.Show();
 
-        this.escapedTime = 9;
+        this.elapsedTime = 9;
         RequsetInfo();
         if (Global.LocationManager != null)
         {
