@@ -102,7 +102,7 @@ public class MapPage : MonoBehaviour
     private float elapsedTime;
 
     private int CaptureTapCount;
-    private int CatureTapMax;
+    private int CaptureTapMax;
 
     public static List<GetChargePlansResponseData> RechargePlans = new List<GetChargePlansResponseData>();
 
@@ -160,7 +160,7 @@ public class MapPage : MonoBehaviour
 
         Global.currentKoala.transform.parent = Global.KoalaCamera.transform;
 
-        IsCaptureCounDown = 10f;
+        IsCaptureCountDown = 10f;
         CaptureTapCount = 0;
     }
 
@@ -241,19 +241,19 @@ public class MapPage : MonoBehaviour
     /// -1 means no countdown is running. KoalaLock starts it at 10 seconds. The check against -0.5
     /// rather than 0 leaves room for float drift around the sentinel.
     /// </summary>
-    private float IsCaptureCounDown = -1;
+    private float IsCaptureCountDown = -1;
 
     private void CaptureCountDown()
     {
-        if (IsCaptureCounDown < -0.5f)
+        if (IsCaptureCountDown < -0.5f)
         {
             return;
         }
 
-        IsCaptureCounDown -= Time.deltaTime;
-        if (IsCaptureCounDown < 0)
+        IsCaptureCountDown -= Time.deltaTime;
+        if (IsCaptureCountDown < 0)
         {
-            IsCaptureCounDown = -1;
+            IsCaptureCountDown = -1;
 
             if (Global.m_AR_HUD != null)
             {
@@ -1074,7 +1074,7 @@ public class MapPage : MonoBehaviour
     public void KoalaOpenBox()
     {           //* 锁定考拉
         // The first tap locks the koala. Later taps are counted, and capture finishes once the
-        // count reaches CatureTapMax. That field is 0 unless set, in which case the first tap
+        // count reaches CaptureTapMax. That field is 0 unless set, in which case the first tap
         // after locking finishes.
         if (Global.currentKoala != null)
         {
@@ -1085,14 +1085,14 @@ public class MapPage : MonoBehaviour
             else
             {
                 CaptureTapCount++;
-                if (CaptureTapCount < CatureTapMax)
+                if (CaptureTapCount < CaptureTapMax)
                 {
                     return;
                 }
 
                 // Stops the 10-second lock countdown, so DisappearKoala does not fire after
                 // capture.
-                IsCaptureCounDown = -1;
+                IsCaptureCountDown = -1;
 
                 var clone = FindObjectOfType<ModelTouch>();
                 clone.ForceFinish();
