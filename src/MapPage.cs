@@ -388,7 +388,7 @@ public class MapPage : MonoBehaviour
         GameHUD_Controller.Show();
 
         this.elapsedTime = 9;
-        RequsetInfo();
+        RequestInfo();
         if (Global.LocationManager != null)
         {
             Global.LocationManager.onOriginSet += LocationManagerOnLocationChanged;
@@ -404,7 +404,7 @@ public class MapPage : MonoBehaviour
     /// <summary>
     /// These one-shot requests run once at startup, and each handles its own reply independently.
     /// </summary>
-    private void RequsetInfo()
+    private void RequestInfo()
     {
         new GetTodaySign().Send(new GetTodaySignRequest(), response =>
         {
@@ -1127,13 +1127,13 @@ public class MapPage : MonoBehaviour
     }
 
     /// <summary>
-    ///     Set isVirsual to true if you need SetVirtual .
+    ///     Set isVirtual to true if you need SetVirtual .
     /// </summary>
     /// <param name="list"></param>
-    /// <param name="isVirsual"></param>
-    public static void SetListVirtualAndMakeEmpty(GList list, bool isVirsual = false)
+    /// <param name="isVirtual"></param>
+    public static void SetListVirtualAndMakeEmpty(GList list, bool isVirtual = false)
     {
-        if (isVirsual)
+        if (isVirtual)
         {
             list.SetVirtual();
         }
