@@ -787,7 +787,7 @@ public class MapPage : MonoBehaviour
                 };
 
 
-                var delNumbers = new[]
+                var nums2 = new[]
                 {
                     pwdInputPage2.m_PwdKeyboard.m_Num0, pwdInputPage2.m_PwdKeyboard.m_Num1,
                     pwdInputPage2.m_PwdKeyboard.m_Num2, pwdInputPage2.m_PwdKeyboard.m_Num3,
@@ -795,9 +795,9 @@ public class MapPage : MonoBehaviour
                     pwdInputPage2.m_PwdKeyboard.m_Num6, pwdInputPage2.m_PwdKeyboard.m_Num7,
                     pwdInputPage2.m_PwdKeyboard.m_Num8, pwdInputPage2.m_PwdKeyboard.m_Num9
                 };
-                foreach (var delNumber in delNumbers)
+                foreach (var num2 in nums2)
                 {
-                    delNumber.onClick.Add(context => { numAction2(context); });
+                    num2.onClick.Add(context => { numAction2(context); });
                 }
 
                 pwdInputPage2.m_PwdKeyboard.m_Del.onClick.Add(context => { delAction2(context); });
