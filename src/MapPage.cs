@@ -1094,8 +1094,7 @@ public class MapPage : MonoBehaviour
                 // capture.
                 IsCaptureCountDown = -1;
 
-                var clone = FindObjectOfType<ModelTouch>();
-                clone.ForceFinish();
+                FindObjectOfType<ModelTouch>().ForceFinish();
                 if (Global.m_AR_HUD != null)
                 {
                     if (Global.m_AR_HUD.m_GoButton != null)
@@ -1261,8 +1260,7 @@ public class MapPage : MonoBehaviour
         // runs.
         if (SceneManager.GetSceneByName("ARScene").isLoaded)
         {
-            Scene AR = SceneManager.GetSceneByName("ARScene");
-            SceneManager.SetActiveScene(AR);
+            SceneManager.SetActiveScene(SceneManager.GetSceneByName("ARScene"));
             yield return null;
         }
         AsyOpe = SceneManager.LoadSceneAsync("ARScene", LoadSceneMode.Additive);
