@@ -64,7 +64,7 @@ public static class ImageDownHelper
             Debug.Log(String.Format("图片Loader空"));
             return;
         }
-        LoadImage(imageUrl, saveAsMyAvatar, (downloadedTexutre) => loader.texture = new NTexture(downloadedTexutre));
+        LoadImage(imageUrl, saveAsMyAvatar, (downloadedTexture) => loader.texture = new NTexture(downloadedTexture));
     }
 
     public static void LoadImage(this MeshRenderer renderer, Material material, string imageUrl, bool saveAsMyAvatar = false)
