@@ -125,13 +125,13 @@ public static class ImageDownHelper
         {
             cachedTextures.Add(imageUrl, new TextureState());
             requestQueue.Add(imageUrl, new List<Action<Texture2D>>() { downloadFinishAction });
-            new HTTPRequest(new Uri(imageUrl), (request, avatarResponse) =>
+            new HTTPRequest(new Uri(imageUrl), (request, response) =>
             {
                 // A null response (the download failed) drops the state entry and its waiters, so
                 // the next call for this URL downloads it again.
-                if (avatarResponse != null)
+                if (response != null)
                 {
-                    var texture = avatarResponse.DataAsTexture2D;
+                    var texture = response.DataAsTexture2D;
                     if (saveAsMyAvatar)
                     {
                         Global.myAvatarTexture = texture;
