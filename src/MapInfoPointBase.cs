@@ -102,7 +102,7 @@ public abstract class MapInfoPointFunctionBase<T> : MapInfoPointBase<T>
     /// Descriptions longer than this are cut to two characters fewer plus "...", so a 40-character
     /// text shows as 32 characters plus "...".
     /// </summary>
-    public static int msgtLenht = 34;
+    public static int descMaxLength = 34;
     public delegate void LateDataFillDelegate(UI_RedBagInfoCard m_RedBagInfoCard, string name,
         string level, string desc, List<TagType> tags);
     /// <summary>
@@ -208,9 +208,9 @@ public abstract class MapInfoPointFunctionBase<T> : MapInfoPointBase<T>
         {
             m_RedBagInfoCard.m_NameLabel.text = Name;
             string cutString = Describe;
-            if (cutString.Length > msgtLenht)
+            if (cutString.Length > descMaxLength)
             {
-                cutString = cutString.Substring(0, msgtLenht - 2);
+                cutString = cutString.Substring(0, descMaxLength - 2);
                 cutString += "...";
             }
             m_RedBagInfoCard.m_DescLabel.text = cutString;
@@ -229,9 +229,9 @@ public abstract class MapInfoPointFunctionBase<T> : MapInfoPointBase<T>
         if (!string.IsNullOrEmpty(desc))
         {
             string cutString = desc;
-            if (cutString.Length > msgtLenht)
+            if (cutString.Length > descMaxLength)
             {
-                cutString = cutString.Substring(0, msgtLenht - 2);
+                cutString = cutString.Substring(0, descMaxLength - 2);
                 cutString += "...";
             }
             m_RedBagInfoCard.m_DescLabel.text = cutString;
