@@ -169,12 +169,12 @@ public abstract class MapInfoPointFunctionBase<T> : MapInfoPointBase<T>
                 var name = Name;
                 var latitude = Latitude;
                 var longitude = Longitude;
-                var d = Id;
+                var id = Id;
 
                 MapPage.ShowWeChatShareMenu($"{Global.currentUserInfo.nickname}:我有一个惊天大秘密，不想知道，不要点开",
                     "可能关乎你的钱包，关乎你的爱情，关乎你的幸福",
                     GoHelper.GetShareUrl(latitude, longitude, 2,
-                        MapPage.MapHud.m_Location.text, d.ToString()));
+                        MapPage.MapHud.m_Location.text, id.ToString()));
             });
 
 
