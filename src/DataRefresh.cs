@@ -316,8 +316,7 @@ public class DataRefresh
                         {
                             if (RTF.pBuildingTap.Count < 6)
                             {
-                                GameObject influenceGO = GOKoalaGo.Inst.MsgPrefab;
-                                GameObject buildingObject = (GameObject)UnityEngine.Object.Instantiate(influenceGO);
+                                GameObject buildingObject = UnityEngine.Object.Instantiate(GOKoalaGo.Inst.MsgPrefab);
                                 
                                 buildingObject.transform.parent = Global.pois[index].transform;
 
