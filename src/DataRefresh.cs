@@ -152,15 +152,15 @@ public class DataRefresh
         {
             // A new redpack_id is inserted in time order and marks the group changed until it is
             // drawn. A known id replaces the old entry in place and keeps its position.
-            var index1 = Global.packList[index].packList.FindIndex(o => o.redpack_id == data.redpack_id);
-            if (index1 < 0)
+            var entryIndex = Global.packList[index].packList.FindIndex(o => o.redpack_id == data.redpack_id);
+            if (entryIndex < 0)
             {
                 Global.packList[index].pIsDataChange=true;
                 AddDataBySorting(Global.packList[index].packList, data);
             }
             else
             {
-                Global.packList[index].packList[index1] = data;
+                Global.packList[index].packList[entryIndex] = data;
             }
         }
     }
@@ -329,8 +329,8 @@ public class DataRefresh
                                 TestForAvatarUrl test = buildingObject.AddComponent<TestForAvatarUrl>();
                                 test.url = getMsg[i].avatar;
                                 
-                                BuildingTapHandler builTap = buildingObject.AddComponent<BuildingTapHandler>();
-                                builTap.action = new Action(Global.pois[index].InfoData.TouchMethod);
+                                BuildingTapHandler tapHandler = buildingObject.AddComponent<BuildingTapHandler>();
+                                tapHandler.action = new Action(Global.pois[index].InfoData.TouchMethod);
                                 
                                 // Picks the first child renderer that has no materials as the
                                 // avatar surface. First throws if the prefab has none.
