@@ -143,8 +143,8 @@ public class GOKoalaGo : MonoBehaviour
                     rendList.Add(o);
                 }
             }
-            var recomp = poiInfoPoi.GetComponent<RoleTouchFloor>();
-            var TapHandle = new List<BuildingTapHandler>();
+            var touchFloor = poiInfoPoi.GetComponent<RoleTouchFloor>();
+            var tapHandlers = new List<BuildingTapHandler>();
             for (var k = 0; k < rendList.Count; k++)
             {
                 var datai = rendList[k];
@@ -223,11 +223,11 @@ public class GOKoalaGo : MonoBehaviour
                     .First((o) => o.materials.Length == 0);
                 Material mat = new Material(this.SourceMat);
                 ImageDownHelper.LoadAvatar(mr, mat, datai.avatar);
-                TapHandle.Add(vmGameObject.GetComponent<BuildingTapHandler>());
+                tapHandlers.Add(vmGameObject.GetComponent<BuildingTapHandler>());
 
             }
 
-            recomp.pBuildingTap = TapHandle;
+            touchFloor.pBuildingTap = tapHandlers;
 
 
         }
@@ -372,7 +372,7 @@ public class GOKoalaGo : MonoBehaviour
                 }
             }
 
-            var recomp = poiInfoPoi.GetComponent<RoleTouchFloor>();
+            var touchFloor = poiInfoPoi.GetComponent<RoleTouchFloor>();
             // Starting at start skips floors that already exist on a reused point. If start is at
             // or beyond the floor count, nothing is built and touch is not re-enabled.
             for (var k = start; k < rendList.Count; k++)
@@ -454,7 +454,7 @@ public class GOKoalaGo : MonoBehaviour
                     .First((o) => o.materials.Length == 0);
                 Material mat = new Material(this.SourceMat);
                 ImageDownHelper.LoadAvatar(mr, mat, datai.avatar);
-                recomp.pBuildingTap.Add(tapHandler);
+                touchFloor.pBuildingTap.Add(tapHandler);
             }
 
         }
