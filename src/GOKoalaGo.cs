@@ -117,7 +117,7 @@ public class GOKoalaGo : MonoBehaviour
             GComp.m_TipNum.m_button.selectedIndex = GoHelper.MapTipSelectIndex(coordinates.latitude, coordinates.longitude, dataComp.InfoData.GainedNum);//根据Latitude和Longitude设置塔样式
             #endregion
 
-            GameObject Add;
+            GameObject floorPrefab;
             // The cast throws if data is not a GetKlRedpackPackListResponseData, even though the
             // parameter is typed as the base class.
             var serverdatapoilist = ((GetKlRedpackPackListResponseData)data).packList;
@@ -151,16 +151,16 @@ public class GOKoalaGo : MonoBehaviour
                 switch (datai.pointType)
                 {
                     case MapInfoPointType.Redpack:
-                        Add = RedpackPrefab;
+                        floorPrefab = RedpackPrefab;
                         break;
                     case MapInfoPointType.Store:
-                        Add = StorePrefab;
+                        floorPrefab = StorePrefab;
                         break;
                     case MapInfoPointType.Msg:
-                        Add = MsgPrefab;
+                        floorPrefab = MsgPrefab;
                         break;
                     case MapInfoPointType.Coupon:
-                        Add = RedpackPrefab;
+                        floorPrefab = RedpackPrefab;
                         break;
                     default:
                         // An unknown point type aborts the whole build. Floors already created
@@ -168,7 +168,7 @@ public class GOKoalaGo : MonoBehaviour
                         throw new ArgumentOutOfRangeException();
                 }
 
-                GameObject vmGameObject = Instantiate(Add);
+                GameObject vmGameObject = Instantiate(floorPrefab);
 
                 vmGameObject.transform.parent = poiInfoPoi.transform;
                 vmGameObject.transform.localEulerAngles += new Vector3(0, 0, 0);
@@ -353,7 +353,7 @@ public class GOKoalaGo : MonoBehaviour
             GComp.m_TipNum.m_button.selectedIndex = GoHelper.MapTipSelectIndex(coordinates.latitude, coordinates.longitude, dataComp.InfoData.GainedNum);//根据Latitude和Longitude设置塔样式
             #endregion
 
-            GameObject Add;
+            GameObject floorPrefab;
             var serverdatapoilist = ((GetKlRedpackPackListResponseData)data).packList;
            
             var rendList = new List<GetKLRedpackListResponseData>();
@@ -382,22 +382,22 @@ public class GOKoalaGo : MonoBehaviour
                 switch (datai.pointType)
                 {
                     case MapInfoPointType.Redpack:
-                        Add = RedpackPrefab;
+                        floorPrefab = RedpackPrefab;
                         break;
                     case MapInfoPointType.Store:
-                        Add = StorePrefab;
+                        floorPrefab = StorePrefab;
                         break;
                     case MapInfoPointType.Msg:
-                        Add = MsgPrefab;
+                        floorPrefab = MsgPrefab;
                         break;
                     case MapInfoPointType.Coupon:
-                        Add = RedpackPrefab;
+                        floorPrefab = RedpackPrefab;
                         break;
                     default:
                         throw new ArgumentOutOfRangeException();
                 }
 
-                GameObject vmGameObject = Instantiate(Add);
+                GameObject vmGameObject = Instantiate(floorPrefab);
 
                 vmGameObject.transform.parent = poiInfoPoi.transform;
                 vmGameObject.transform.localEulerAngles += new Vector3(0, 0, 0);
@@ -499,26 +499,26 @@ public class GOKoalaGo : MonoBehaviour
                 }
                 GetKLRedpackListResponseData datai = ServerRedpackPoints[sameID];
 
-                GameObject Add;
+                GameObject floorPrefab;
                 switch (datai.pointType)
                 {
                     case MapInfoPointType.Redpack:
-                        Add = RedpackPrefab;
+                        floorPrefab = RedpackPrefab;
                         break;
                     case MapInfoPointType.Store:
-                        Add = StorePrefab;
+                        floorPrefab = StorePrefab;
                         break;
                     case MapInfoPointType.Msg:
-                        Add = MsgPrefab;
+                        floorPrefab = MsgPrefab;
                         break;
                     case MapInfoPointType.Coupon:
-                        Add = RedpackPrefab;
+                        floorPrefab = RedpackPrefab;
                         break;
                     default:
                         throw new ArgumentOutOfRangeException();
                 }
 
-                GameObject vmGameObject = Instantiate(Add);
+                GameObject vmGameObject = Instantiate(floorPrefab);
 
                 vmGameObject.transform.parent = poiInfoPoi.transform;
                 vmGameObject.transform.localEulerAngles += new Vector3(0, 0, 0);
