@@ -109,12 +109,12 @@ public class GOKoalaGo : MonoBehaviour
         if (panel != null)
         {
             #region 脚底建筑上Comp的数据赋值
-            UI_MapTipButton GComp = (UI_MapTipButton)panel.ui;
-            dataComp.mapTipButton = GComp;
+            UI_MapTipButton tipButton = (UI_MapTipButton)panel.ui;
+            dataComp.mapTipButton = tipButton;
             dataComp.tipUIPanel = panel;
-            GComp.m_TipNum.m_title.text = dataComp.InfoData.GainedNum.ToString();
-            GComp.m_SumNum.text = dataComp.InfoData.GainedNum.ToString();
-            GComp.m_TipNum.m_button.selectedIndex = GoHelper.MapTipSelectIndex(coordinates.latitude, coordinates.longitude, dataComp.InfoData.GainedNum);//根据Latitude和Longitude设置塔样式
+            tipButton.m_TipNum.m_title.text = dataComp.InfoData.GainedNum.ToString();
+            tipButton.m_SumNum.text = dataComp.InfoData.GainedNum.ToString();
+            tipButton.m_TipNum.m_button.selectedIndex = GoHelper.MapTipSelectIndex(coordinates.latitude, coordinates.longitude, dataComp.InfoData.GainedNum);//根据Latitude和Longitude设置塔样式
             #endregion
 
             GameObject floorPrefab;
@@ -191,10 +191,10 @@ public class GOKoalaGo : MonoBehaviour
                         modelToStart.OnComplete(() =>
                         {
                             #region UI上面的显示
-                            GComp.m_LouCengXinXi.visible = true;
+                            tipButton.m_LouCengXinXi.visible = true;
                             // The label shows the full server list count, which can be larger than
                             // the number of floors drawn.
-                            GComp.m_DescFloor.text = $"{serverdatapoilist.Count}层楼";
+                            tipButton.m_DescFloor.text = $"{serverdatapoilist.Count}层楼";
                             // This adds to the panel position, so calling it again on the same
                             // point raises the panel further. The floor count of 5 used here can
                             // differ from the drawn count when a store was added.
@@ -345,12 +345,12 @@ public class GOKoalaGo : MonoBehaviour
         if (panel != null)
         {
             #region 脚底建筑上Comp的数据赋值
-            UI_MapTipButton GComp = (UI_MapTipButton)panel.ui;
-            dataComp.mapTipButton = GComp;
+            UI_MapTipButton tipButton = (UI_MapTipButton)panel.ui;
+            dataComp.mapTipButton = tipButton;
             dataComp.tipUIPanel = panel;
-            GComp.m_TipNum.m_title.text = dataComp.InfoData.GainedNum.ToString();
-            GComp.m_SumNum.text = dataComp.InfoData.GainedNum.ToString();
-            GComp.m_TipNum.m_button.selectedIndex = GoHelper.MapTipSelectIndex(coordinates.latitude, coordinates.longitude, dataComp.InfoData.GainedNum);//根据Latitude和Longitude设置塔样式
+            tipButton.m_TipNum.m_title.text = dataComp.InfoData.GainedNum.ToString();
+            tipButton.m_SumNum.text = dataComp.InfoData.GainedNum.ToString();
+            tipButton.m_TipNum.m_button.selectedIndex = GoHelper.MapTipSelectIndex(coordinates.latitude, coordinates.longitude, dataComp.InfoData.GainedNum);//根据Latitude和Longitude设置塔样式
             #endregion
 
             GameObject floorPrefab;
@@ -417,8 +417,8 @@ public class GOKoalaGo : MonoBehaviour
                         {
                             #region UI上面的显示
 
-                            GComp.m_LouCengXinXi.visible = true;
-                            GComp.m_DescFloor.text = $"{serverdatapoilist.Count}层楼";
+                            tipButton.m_LouCengXinXi.visible = true;
+                            tipButton.m_DescFloor.text = $"{serverdatapoilist.Count}层楼";
                             // Unlike MakeInfoPoi, this assigns the position outright, so repeated
                             // updates do not stack the offset.
                             panel.transform.parent.localPosition = new Vector3(0, 5 + buildingHeight * (floorCount - 1), 0);
