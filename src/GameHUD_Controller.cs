@@ -103,11 +103,11 @@ public class GameHUD_Controller
             {
                 // The locate button cycles modes: the first tap switches Agile to Drag, and a tap
                 // while in Drag calls SetTime(1) instead.
-                if (TwoXOrbitGesture.Inst.dragModel == TwoXOrbitGesture.DragMode.Agile) //如果是灵敏模式则开启自由旋转
+                if (TwoXOrbitGesture.Inst.dragMode == TwoXOrbitGesture.DragMode.Agile) //如果是灵敏模式则开启自由旋转
                 {
                     TwoXOrbitGesture.Inst.SetDragState(TwoXOrbitGesture.DragMode.Drag);
                 }
-                else if (TwoXOrbitGesture.Inst.dragModel == TwoXOrbitGesture.DragMode.Drag) //如果是自由旋转则重置摄像机
+                else if (TwoXOrbitGesture.Inst.dragMode == TwoXOrbitGesture.DragMode.Drag) //如果是自由旋转则重置摄像机
                 {
                     TimeController.Inst.SetTime(1);
                 }

@@ -29,7 +29,7 @@ public class TimeController : MonoBehaviour
         time = Time.time;
         // Once the timeout has passed, the gesture is reset only while a drag is active; TempTime
         // is then set to -1, so it fires once until SetTime runs again.
-        if (time >= (currentTime + TempTime) && TwoXOrbitGesture.Inst.dragModel != TwoXOrbitGesture.DragMode.None)
+        if (time >= (currentTime + TempTime) && TwoXOrbitGesture.Inst.dragMode != TwoXOrbitGesture.DragMode.None)
         {
             TwoXOrbitGesture.Inst.SetDragState(TwoXOrbitGesture.DragMode.None);
             resetTime();

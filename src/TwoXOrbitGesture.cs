@@ -28,7 +28,7 @@ public class TwoXOrbitGesture : MonoBehaviour
     /// </summary>
     public float rotateSpeed = 0.3f;
 
-    public DragMode dragModel { get; private set; }
+    public DragMode dragMode { get; private set; }
 
     private float yaw;
     private float currentPitch;
@@ -49,7 +49,7 @@ public class TwoXOrbitGesture : MonoBehaviour
 
     public void SetDragState(DragMode mode)
     {
-        dragModel = mode;
+        dragMode = mode;
         touching = false;
         if (mode == DragMode.None)
         {
@@ -60,11 +60,11 @@ public class TwoXOrbitGesture : MonoBehaviour
 
     private void LateUpdate()
     {
-        if (dragModel == DragMode.Agile)
+        if (dragMode == DragMode.Agile)
         {
             yaw = Input.compass.trueHeading;
         }
-        else if (dragModel == DragMode.Drag)
+        else if (dragMode == DragMode.Drag)
         {
             RotateByTouch();
         }
