@@ -34,7 +34,7 @@ public class Danmaku : MonoBehaviour
     /// <summary>
     /// 记录每一条弹幕消失的时间
     /// </summary>
-    private List<float> endTime = new List<float>();
+    private List<float> elapsedTimes = new List<float>();
     /// <summary>
     /// 记录每一条 GUI 上的弹幕
     /// </summary>
@@ -50,7 +50,7 @@ public class Danmaku : MonoBehaviour
 
 
     /// <summary>
-    /// Each entry in endTime is the age of a comment, advanced by this step on each check and
+    /// Each entry in elapsedTimes is the age of a comment, advanced by this step on each check and
     /// removed past 6 s.
     /// </summary>
     private float checkInterval = 0.5f;
@@ -124,21 +124,21 @@ public class Danmaku : MonoBehaviour
         while (true)
         {
             yield return new WaitForSeconds(checkInterval);
-            count = endTime.Count;
+            count = elapsedTimes.Count;
             for (var i = 0; i < count; i++)
             {
-                endTime[i] += checkInterval;
+                elapsedTimes[i] += checkInterval;
             }
 
             // 删除过期的弹幕
             for (var i = 0; i < count; i++)
             {
-                // 根据此时的时间和 endTime 弹幕的结束时间
-                if (endTime[i] > 6f)
+                // 根据此时的时间和 elapsedTimes 弹幕的结束时间
+                if (elapsedTimes[i] > 6f)
                 {
-                    // endTime and danmakuComponents share indices, so both are removed at the same
+                    // elapsedTimes and danmakuComponents share indices, so both are removed at the same
                     // position and i is stepped back to recheck the shifted entry.
-                    endTime.RemoveAt(i);
+                    elapsedTimes.RemoveAt(i);
                     Global.m_AR_HUD.m_DanmakuZone.RemoveChild(danmakuComponents[i], true);
                     danmakuComponents.RemoveAt(i);
                     i--; 
@@ -194,7 +194,7 @@ public class Danmaku : MonoBehaviour
                 danmakuObj.m_DiYiXing.text = string.Format("{0} {1}", redpackFeeds[index].nickname, GoHelper.GetFullDateTimeString(redpackFeeds[index].create_time));
                 danmakuObj.m_DanMuDongHua.Play();
 
-                endTime.Add(0);
+                elapsedTimes.Add(0);
                 danmakuComponents.Add(danmakuObj);
 
                 index += 1;
