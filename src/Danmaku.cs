@@ -75,7 +75,7 @@ public class Danmaku : MonoBehaviour
 
                 // The launcher starts even when the data is null, and the failure callback does
                 // nothing, so nothing is shown in either case.
-                StartCoroutine(LaunchDanmaku2());
+                StartCoroutine(LaunchDanmaku());
             }, () =>
             {
 
@@ -107,7 +107,7 @@ public class Danmaku : MonoBehaviour
                         });
                     }
                 }
-                StartCoroutine(LaunchDanmaku2());
+                StartCoroutine(LaunchDanmaku());
             });
             StartCoroutine(CheckExpire());
         }
@@ -158,7 +158,7 @@ public class Danmaku : MonoBehaviour
     /// 从服务器随机获取弹幕
     /// </summary>
     /// <returns></returns>
-    private IEnumerator LaunchDanmaku2()
+    private IEnumerator LaunchDanmaku()
     {
         var index = 0;
 
