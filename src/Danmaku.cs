@@ -184,8 +184,7 @@ public class Danmaku : MonoBehaviour
                 // the feed text.
                 if (Global.currentRedpack != null && Global.currentRedpack.is_encrypt == 0)
                 {
-                    var str = "谢谢老板，恭喜发财";
-                    danmakuObj.m_MiaoShu.text = str;
+                    danmakuObj.m_MiaoShu.text = "谢谢老板，恭喜发财";
                 }
                 else if (Global.currentRedpack == null || Global.currentRedpack.is_encrypt == 1)
                 {
