@@ -234,9 +234,9 @@ public class AR_HUD_Controller : MonoBehaviour
 
                         if (Global.m_AR_HUD.m_RedBagPage.m_ZhuangTai.selectedIndex == 1)
                         {
-                            // The native edit box sends every change to OnTextChanger, which keeps
+                            // The native edit box sends every change to OnTextChanged, which keeps
                             // inputText and the FairyGUI input in step.
-                            NativeEditBox nativeEditBox = NativeUiHelper.Create(Global.m_AR_HUD.m_RedBagPage.m_PwdInput, OnTextChanger);
+                            NativeEditBox nativeEditBox = NativeUiHelper.Create(Global.m_AR_HUD.m_RedBagPage.m_PwdInput, OnTextChanged);
                             MapPage.FocusNativeEdit(nativeEditBox, Global.DefaultCursorColor, null);
                         }
                     }
@@ -435,7 +435,7 @@ public class AR_HUD_Controller : MonoBehaviour
     /// 输入红包口令
     /// </summary>
     /// <param name="s"></param>
-    public static void OnTextChanger(string s)
+    public static void OnTextChanged(string s)
     {
         // The text is mirrored into the FairyGUI input because the native edit box sits on top of
         // it.
