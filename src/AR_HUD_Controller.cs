@@ -28,9 +28,7 @@ public class AR_HUD_Controller : MonoBehaviour
     /// </summary>
     public static UI_AR_HUD Show()
     {
-        GameObject g = MapPage.ArBehaviour;
-
-        g.SetActive(true);
+        MapPage.ArBehaviour.SetActive(true);
         UI_AR_HUD ar_HUD = null;
         // Global.m_AR_HUD is the single live instance; the back button sets it to null so the next
         // Show creates a fresh one.
