@@ -111,11 +111,11 @@ public class MessagePageController : MonoBehaviour
                     return;
                 }
 
-                UpdateFeed updata = new UpdateFeed();
-                UpdateFeedRequest upadteRequest = new UpdateFeedRequest();
-                upadteRequest.id = feedId;
-                upadteRequest.content = inputBox.text;
-                updata.Send(upadteRequest, response =>
+                UpdateFeed updateFeed = new UpdateFeed();
+                UpdateFeedRequest updateRequest = new UpdateFeedRequest();
+                updateRequest.id = feedId;
+                updateRequest.content = inputBox.text;
+                updateFeed.Send(updateRequest, response =>
                 {
                     Global.ShowTip(response.data.msg);
                     closeAction();
@@ -143,11 +143,11 @@ public class MessagePageController : MonoBehaviour
                     return;
                 }
 
-                UpdateFeed updata = new UpdateFeed();
-                UpdateFeedRequest upadteRequest = new UpdateFeedRequest();
-                upadteRequest.id = feedId;
-                upadteRequest.content = selectedTag;
-                updata.Send(upadteRequest, response =>
+                UpdateFeed updateFeed = new UpdateFeed();
+                UpdateFeedRequest updateRequest = new UpdateFeedRequest();
+                updateRequest.id = feedId;
+                updateRequest.content = selectedTag;
+                updateFeed.Send(updateRequest, response =>
                 {
 
                     Global.ShowTip(response.data.msg);
