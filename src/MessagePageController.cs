@@ -123,9 +123,9 @@ public class MessagePageController : MonoBehaviour
 
                     // Clearing and then restoring the first-line text forces the label to refresh
                     // after the description above it changes.
-                    string ss = Global.m_AR_HUD.m_HongBaoXinXi.m_DiYiXing.text;
+                    string firstLine = Global.m_AR_HUD.m_HongBaoXinXi.m_DiYiXing.text;
                     Global.m_AR_HUD.m_HongBaoXinXi.m_DiYiXing.text = string.Empty;
-                    Global.m_AR_HUD.m_HongBaoXinXi.m_DiYiXing.text = ss;
+                    Global.m_AR_HUD.m_HongBaoXinXi.m_DiYiXing.text = firstLine;
 
                     Global.ShowGUI();
                     Global.RemovePage(page);
@@ -154,9 +154,9 @@ public class MessagePageController : MonoBehaviour
                     closeAction();
                     Global.m_AR_HUD.m_HongBaoXinXi.m_MiaoShu.text = selectedTag;
 
-                    string ss = Global.m_AR_HUD.m_HongBaoXinXi.m_DiYiXing.text;
+                    string firstLine = Global.m_AR_HUD.m_HongBaoXinXi.m_DiYiXing.text;
                     Global.m_AR_HUD.m_HongBaoXinXi.m_DiYiXing.text = string.Empty;
-                    Global.m_AR_HUD.m_HongBaoXinXi.m_DiYiXing.text = ss;
+                    Global.m_AR_HUD.m_HongBaoXinXi.m_DiYiXing.text = firstLine;
 
                     Global.ShowGUI();
                     Global.RemovePage(page);
