@@ -19,7 +19,7 @@ public class CommentPostController
     /// Maximum characters kept from a message; longer text is cut and "..." appended, so up to 103
     /// characters are sent.
     /// </summary>
-    public static int msgtLenht = 100; //留言长度限制
+    public static int msgLength = 100; //留言长度限制
     public static UI_CommentsPost Show()
     {
         var page = UI_CommentsPost.CreateInstance();
@@ -43,9 +43,9 @@ public class CommentPostController
                 }
                 string str = commentInput.text;
                 //输入文字超过100, 则截取
-                if ( str.Length > msgtLenht)
+                if ( str.Length > msgLength)
                 {
-                    str = str.Substring(0, msgtLenht);
+                    str = str.Substring(0, msgLength);
                     str = str + "...";
                 }
                 // Set before the request is sent, whether or not the post succeeds.
