@@ -41,12 +41,12 @@ public class CommentPostController
                     Global.ShowTip("不能不吐槽哟");
                     return;
                 }
-                string str = commentInput.text;
+                string message = commentInput.text;
                 //输入文字超过100, 则截取
-                if ( str.Length > msgLength)
+                if ( message.Length > msgLength)
                 {
-                    str = str.Substring(0, msgLength);
-                    str = str + "...";
+                    message = message.Substring(0, msgLength);
+                    message = message + "...";
                 }
                 // Set before the request is sent, whether or not the post succeeds.
                 Global.SendRedBackOrMsg = true; 
@@ -54,7 +54,7 @@ public class CommentPostController
                 {
                     latitude = GoHelper.MyBaiduLocation.wgLat,
                     longitude = GoHelper.MyBaiduLocation.wgLon,
-                    content = str                       
+                    content = message                       
                 }, (response) =>
                 {
 
@@ -79,7 +79,7 @@ public class CommentPostController
                             nickname = Global.currentUserInfo.nickname,
                             longitude = gps84.wgLon,
                             latitude = gps84.wgLat,
-                            content = str,
+                            content = message,
                             avatar = Global.currentUserInfo.avatar
                         };
                         // The local copy uses the truncated text, so what shows on the map matches
