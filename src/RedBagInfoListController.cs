@@ -12,11 +12,11 @@ using UnityEngine;
 public class RedBagInfoListController {
 
     /// <summary>
-    /// msgLenht is the character cap for message previews. countLeht is how many keyword characters
+    /// msgLength is the character cap for message previews. countLength is how many keyword characters
     /// stay visible before the mask.
     /// </summary>
-    public static int msgLenht = 20;
-    public static int countLeht = 1;
+    public static int msgLength = 20;
+    public static int countLength = 1;
     public static UI_RedBagInfoList Show(GetKlRedpackPackListResponseData RawData, Action<int> ItemClicked) {
         Global.ClearSelectedPoiInfo ();
         Global.m_RedBagInfoList = null;
@@ -73,9 +73,9 @@ public class RedBagInfoListController {
                         listPage.m_LastItem.title = itemTextL;
                     //截短关键词
                     if (lastData.is_encrypt == 0) {
-                        // This keeps countLeht characters and appends a fixed mask. A keyword
-                        // shorter than countLeht throws.
-                        itemTextL = itemTextL.Substring (0, countLeht);
+                        // This keeps countLength characters and appends a fixed mask. A keyword
+                        // shorter than countLength throws.
+                        itemTextL = itemTextL.Substring (0, countLength);
                         itemTextL += "*********";
                         listPage.m_LastItem.title = itemTextL;}
 
@@ -95,8 +95,8 @@ public class RedBagInfoListController {
                     // \p{Cs} strips UTF-16 surrogate code units, which removes emoji and any other
                     // character outside the BMP.
                     string textNoEmoji = System.Text.RegularExpressions.Regex.Replace(textMessage ?? string.Empty, @"\p{Cs}", string.Empty); 
-                    if (textNoEmoji.Length > msgLenht) {
-                        textNoEmoji = textNoEmoji.Substring (0, msgLenht);
+                    if (textNoEmoji.Length > msgLength) {
+                        textNoEmoji = textNoEmoji.Substring (0, msgLength);
                         textNoEmoji += "...";
                     }
 
@@ -136,7 +136,7 @@ public class RedBagInfoListController {
                                     btnItem.title = itemText;
                                 //截短关键词
                                 if (data.is_encrypt == 0) {
-                                    itemText = itemText.Substring (0, countLeht);
+                                    itemText = itemText.Substring (0, countLength);
                                     itemText += "*********";
                                     btnItem.title = itemText;}
                                 btnItem.m_LouCengLieBiao.selectedIndex = 0;
@@ -160,8 +160,8 @@ public class RedBagInfoListController {
                                 btnItem.m_LouCengLieBiao.selectedIndex = 2;
                                 string textMessage = data.content;
                                 string textNoEmoji = System.Text.RegularExpressions.Regex.Replace(textMessage ?? string.Empty, @"\p{Cs}", string.Empty); 
-                                if (textNoEmoji.Length > msgLenht) {
-                                    textNoEmoji = textNoEmoji.Substring (0, msgLenht);
+                                if (textNoEmoji.Length > msgLength) {
+                                    textNoEmoji = textNoEmoji.Substring (0, msgLength);
                                     textNoEmoji += "...";
                                 }
 
@@ -203,7 +203,7 @@ public class RedBagInfoListController {
                                     btnItem.title = itemText;
                                 //截短关键词
                                 if (data.is_encrypt == 0) {
-                                    itemText = itemText.Substring (0, countLeht);
+                                    itemText = itemText.Substring (0, countLength);
                                     itemText += "*********";
                                     btnItem.title = itemText;}
                                 btnItem.m_LouCengLieBiao.selectedIndex = 0;
@@ -231,8 +231,8 @@ public class RedBagInfoListController {
                                     btnItem.m_DingTitle.text = string.Empty;
                                     break;
                                 }
-                                if (textMessage.Length > msgLenht) {
-                                    textMessage = textMessage.Substring (0, char.IsHighSurrogate (textMessage [msgLenht - 1]) ? msgLenht - 1 : msgLenht);
+                                if (textMessage.Length > msgLength) {
+                                    textMessage = textMessage.Substring (0, char.IsHighSurrogate (textMessage [msgLength - 1]) ? msgLength - 1 : msgLength);
                                     textMessage += "...";
                                 }
 
