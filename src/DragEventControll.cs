@@ -149,12 +149,12 @@ public class DragEventControll : MonoBehaviour {
     /// <returns></returns>
     public bool CheckSection()
     {
-        float distace =0;
+        float distance =0;
         Vector3 target = MoveAvatar.Instance.avatarFigure.transform.position;
-        distace = GetDistance(transform.position, target, PlaneType.Horizontal);
+        distance = GetDistance(transform.position, target, PlaneType.Horizontal);
         // Within baseDistance of the avatar this always returns true, so drags that stay near the
         // avatar never move the simulated GPS.
-        if (distace > baseDistance)
+        if (distance > baseDistance)
         {
             return IsInSector(transform, lastPosition, section, 359.999f, true, PlaneType.Space_3D);
         }
