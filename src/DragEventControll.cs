@@ -213,10 +213,10 @@ public class DragEventControll : MonoBehaviour {
 	/// <summary>
 	/// 获取锥体矢量坐标
 	/// </summary>
-	/// <returns>The vetor.</returns>
+	/// <returns>The vector.</returns>
 	/// <param name="from">From.</param>
 	/// <param name="to">To.</param>
-	private Vector3 GetVetor(Vector3 from, Vector3 to)
+	private Vector3 GetVector(Vector3 from, Vector3 to)
 	{
 		// Keeps from.y rather than a difference, so the vector is not a pure offset on the y axis.
 		return new Vector3 (to.x - from.x, from.y, to.z - from.z);
@@ -235,7 +235,7 @@ public class DragEventControll : MonoBehaviour {
 		Vector3 sour = Vector3.zero;
 		Vector3 direA = Vector3.zero;
 
-		sour = GetVetor (source.transform.position, target);
+		sour = GetVector (source.transform.position, target);
 		direA = source.position + source.rotation * Vector3.forward * radius;
 		
 		float angleTotarget = Vector3.Angle (sour, direA);     
