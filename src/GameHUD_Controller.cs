@@ -198,10 +198,10 @@ public class GameHUD_Controller
         MapHud.m_sharebtmai.onClick.Add(() =>
         {
             MapHud.m_MaiLeHongBaoFenXiangTiShi.visible = false;
-            var ingcoord = Global.LocationManager.currentLocation;
+            var location = Global.LocationManager.currentLocation;
             MapPage.ShowWeChatShareMenu($"{Global.currentUserInfo.nickname}:我有一个惊天大秘密，不想知道，不要点开",
                 "可能关乎你的钱包，关乎你的爱情，关乎你的幸福",
-                GoHelper.GetShareUrl(ingcoord.latitude, ingcoord.longitude, 3, MapPage.MapHud.m_Location.text));
+                GoHelper.GetShareUrl(location.latitude, location.longitude, 3, MapPage.MapHud.m_Location.text));
         });
 
         //设置距离
