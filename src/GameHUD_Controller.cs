@@ -267,7 +267,7 @@ public class GameHUD_Controller
             // selectedIndex picks the envelope and its parent pack; SelectedKoalaIndex is drawn
             // separately and can differ from it.
             int selectedIndex = Random.Range(0, data.Count);
-            var tmp = data[selectedIndex];
+            var picked = data[selectedIndex];
             Global.SelectedKoalaIndex = Random.Range(0, data.Count);
             // If no POI matches the parent pack, selectedPoi keeps its previous value.
             var result = Global.pois.FirstOrDefault(o => o.InfoData.Id == parents[selectedIndex].Id);
@@ -276,9 +276,9 @@ public class GameHUD_Controller
                 Global.selectedPoi = result.InfoData.parent;
             }
 
-            if (tmp.pointType == 0)
+            if (picked.pointType == 0)
             {
-                GetKLRedpackListResponseData redpack = tmp;
+                GetKLRedpackListResponseData redpack = picked;
                 Global.currentRedpack = redpack;
                 Global.currentStoreInfo = null;
 
@@ -294,11 +294,11 @@ public class GameHUD_Controller
                     MapPage.ShowARScene();
                 }, null, null, true);
             }
-            else if (tmp.pointType == MapInfoPointType.Store)
+            else if (picked.pointType == MapInfoPointType.Store)
             {
                 // Store points must really be GetNearbyStoresResponseData, or this cast throws
                 // InvalidCastException.
-                GetNearbyStoresResponseData store = (GetNearbyStoresResponseData) tmp;
+                GetNearbyStoresResponseData store = (GetNearbyStoresResponseData) picked;
 
                 Global.currentRedpack = null;
                 Global.currentRedpackUserInfo = null;
