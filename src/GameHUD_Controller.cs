@@ -278,8 +278,7 @@ public class GameHUD_Controller
 
             if (picked.pointType == 0)
             {
-                GetKLRedpackListResponseData redpack = picked;
-                Global.currentRedpack = redpack;
+                Global.currentRedpack = picked;
                 Global.currentStoreInfo = null;
 
                 GetUserInfo http = new GetUserInfo();
