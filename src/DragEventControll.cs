@@ -232,13 +232,13 @@ public class DragEventControll : MonoBehaviour {
 	{
 		float distanceTotarget = GetDistance(source.transform.position, target, plane);
 
-		Vector3 sour = Vector3.zero;
-		Vector3 direA = Vector3.zero;
+		Vector3 toTarget = Vector3.zero;
+		Vector3 forwardPoint = Vector3.zero;
 
-		sour = GetVector (source.transform.position, target);
-		direA = source.position + source.rotation * Vector3.forward * radius;
+		toTarget = GetVector (source.transform.position, target);
+		forwardPoint = source.position + source.rotation * Vector3.forward * radius;
 		
-		float angleTotarget = Vector3.Angle (sour, direA);     
+		float angleTotarget = Vector3.Angle (toTarget, forwardPoint);     
 	    // With the default angle near 360 the angle test almost always passes, so in practice this
 	    // is a distance-within-radius test.
 	    if (distanceTotarget < radius)  
