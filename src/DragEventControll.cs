@@ -149,12 +149,12 @@ public class DragEventControll : MonoBehaviour {
     /// <returns></returns>
     public bool CheckSection()
     {
-        float distace =0;
+        float distance =0;
         Vector3 target = MoveAvatar.Instance.avatarFigure.transform.position;
-        distace = GetDistance(transform.position, target, PlaneType.Horizontal);
+        distance = GetDistance(transform.position, target, PlaneType.Horizontal);
         // Within baseDistance of the avatar this always returns true, so drags that stay near the
         // avatar never move the simulated GPS.
-        if (distace > baseDistance)
+        if (distance > baseDistance)
         {
             return IsInSector(transform, lastPosition, section, 359.999f, true, PlaneType.Space_3D);
         }
@@ -213,10 +213,10 @@ public class DragEventControll : MonoBehaviour {
 	/// <summary>
 	/// 获取锥体矢量坐标
 	/// </summary>
-	/// <returns>The vetor.</returns>
+	/// <returns>The vector.</returns>
 	/// <param name="from">From.</param>
 	/// <param name="to">To.</param>
-	private Vector3 GetVetor(Vector3 from, Vector3 to)
+	private Vector3 GetVector(Vector3 from, Vector3 to)
 	{
 		// Keeps from.y rather than a difference, so the vector is not a pure offset on the y axis.
 		return new Vector3 (to.x - from.x, from.y, to.z - from.z);
@@ -232,13 +232,13 @@ public class DragEventControll : MonoBehaviour {
 	{
 		float distanceTotarget = GetDistance(source.transform.position, target, plane);
 
-		Vector3 sour = Vector3.zero;
-		Vector3 direA = Vector3.zero;
+		Vector3 toTarget = Vector3.zero;
+		Vector3 forwardPoint = Vector3.zero;
 
-		sour = GetVetor (source.transform.position, target);
-		direA = source.position + source.rotation * Vector3.forward * radius;
+		toTarget = GetVector (source.transform.position, target);
+		forwardPoint = source.position + source.rotation * Vector3.forward * radius;
 		
-		float angleTotarget = Vector3.Angle (sour, direA);     
+		float angleTotarget = Vector3.Angle (toTarget, forwardPoint);     
 	    // With the default angle near 360 the angle test almost always passes, so in practice this
 	    // is a distance-within-radius test.
 	    if (distanceTotarget < radius)  

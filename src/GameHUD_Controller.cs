@@ -103,11 +103,11 @@ public class GameHUD_Controller
             {
                 // The locate button cycles modes: the first tap switches Agile to Drag, and a tap
                 // while in Drag calls SetTime(1) instead.
-                if (TwoXOrbitGesture.Inst.dragModel == TwoXOrbitGesture.DragMode.Agile) //如果是灵敏模式则开启自由旋转
+                if (TwoXOrbitGesture.Inst.dragMode == TwoXOrbitGesture.DragMode.Agile) //如果是灵敏模式则开启自由旋转
                 {
                     TwoXOrbitGesture.Inst.SetDragState(TwoXOrbitGesture.DragMode.Drag);
                 }
-                else if (TwoXOrbitGesture.Inst.dragModel == TwoXOrbitGesture.DragMode.Drag) //如果是自由旋转则重置摄像机
+                else if (TwoXOrbitGesture.Inst.dragMode == TwoXOrbitGesture.DragMode.Drag) //如果是自由旋转则重置摄像机
                 {
                     TimeController.Inst.SetTime(1);
                 }
@@ -198,10 +198,10 @@ public class GameHUD_Controller
         MapHud.m_sharebtmai.onClick.Add(() =>
         {
             MapHud.m_MaiLeHongBaoFenXiangTiShi.visible = false;
-            var ingcoord = Global.LocationManager.currentLocation;
+            var location = Global.LocationManager.currentLocation;
             MapPage.ShowWeChatShareMenu($"{Global.currentUserInfo.nickname}:我有一个惊天大秘密，不想知道，不要点开",
                 "可能关乎你的钱包，关乎你的爱情，关乎你的幸福",
-                GoHelper.GetShareUrl(ingcoord.latitude, ingcoord.longitude, 3, MapPage.MapHud.m_Location.text));
+                GoHelper.GetShareUrl(location.latitude, location.longitude, 3, MapPage.MapHud.m_Location.text));
         });
 
         //设置距离
@@ -267,7 +267,7 @@ public class GameHUD_Controller
             // selectedIndex picks the envelope and its parent pack; SelectedKoalaIndex is drawn
             // separately and can differ from it.
             int selectedIndex = Random.Range(0, data.Count);
-            var tmp = data[selectedIndex];
+            var picked = data[selectedIndex];
             Global.SelectedKoalaIndex = Random.Range(0, data.Count);
             // If no POI matches the parent pack, selectedPoi keeps its previous value.
             var result = Global.pois.FirstOrDefault(o => o.InfoData.Id == parents[selectedIndex].Id);
@@ -276,10 +276,9 @@ public class GameHUD_Controller
                 Global.selectedPoi = result.InfoData.parent;
             }
 
-            if (tmp.pointType == 0)
+            if (picked.pointType == 0)
             {
-                GetKLRedpackListResponseData redpack = tmp;
-                Global.currentRedpack = redpack;
+                Global.currentRedpack = picked;
                 Global.currentStoreInfo = null;
 
                 GetUserInfo http = new GetUserInfo();
@@ -294,11 +293,11 @@ public class GameHUD_Controller
                     MapPage.ShowARScene();
                 }, null, null, true);
             }
-            else if (tmp.pointType == MapInfoPointType.Store)
+            else if (picked.pointType == MapInfoPointType.Store)
             {
                 // Store points must really be GetNearbyStoresResponseData, or this cast throws
                 // InvalidCastException.
-                GetNearbyStoresResponseData store = (GetNearbyStoresResponseData) tmp;
+                GetNearbyStoresResponseData store = (GetNearbyStoresResponseData) picked;
 
                 Global.currentRedpack = null;
                 Global.currentRedpackUserInfo = null;

@@ -111,11 +111,11 @@ public class MessagePageController : MonoBehaviour
                     return;
                 }
 
-                UpdateFeed updata = new UpdateFeed();
-                UpdateFeedRequest upadteRequest = new UpdateFeedRequest();
-                upadteRequest.id = feedId;
-                upadteRequest.content = inputBox.text;
-                updata.Send(upadteRequest, response =>
+                UpdateFeed updateFeed = new UpdateFeed();
+                UpdateFeedRequest updateRequest = new UpdateFeedRequest();
+                updateRequest.id = feedId;
+                updateRequest.content = inputBox.text;
+                updateFeed.Send(updateRequest, response =>
                 {
                     Global.ShowTip(response.data.msg);
                     closeAction();
@@ -123,9 +123,9 @@ public class MessagePageController : MonoBehaviour
 
                     // Clearing and then restoring the first-line text forces the label to refresh
                     // after the description above it changes.
-                    string ss = Global.m_AR_HUD.m_HongBaoXinXi.m_DiYiXing.text;
+                    string firstLine = Global.m_AR_HUD.m_HongBaoXinXi.m_DiYiXing.text;
                     Global.m_AR_HUD.m_HongBaoXinXi.m_DiYiXing.text = string.Empty;
-                    Global.m_AR_HUD.m_HongBaoXinXi.m_DiYiXing.text = ss;
+                    Global.m_AR_HUD.m_HongBaoXinXi.m_DiYiXing.text = firstLine;
 
                     Global.ShowGUI();
                     Global.RemovePage(page);
@@ -143,20 +143,20 @@ public class MessagePageController : MonoBehaviour
                     return;
                 }
 
-                UpdateFeed updata = new UpdateFeed();
-                UpdateFeedRequest upadteRequest = new UpdateFeedRequest();
-                upadteRequest.id = feedId;
-                upadteRequest.content = selectedTag;
-                updata.Send(upadteRequest, response =>
+                UpdateFeed updateFeed = new UpdateFeed();
+                UpdateFeedRequest updateRequest = new UpdateFeedRequest();
+                updateRequest.id = feedId;
+                updateRequest.content = selectedTag;
+                updateFeed.Send(updateRequest, response =>
                 {
 
                     Global.ShowTip(response.data.msg);
                     closeAction();
                     Global.m_AR_HUD.m_HongBaoXinXi.m_MiaoShu.text = selectedTag;
 
-                    string ss = Global.m_AR_HUD.m_HongBaoXinXi.m_DiYiXing.text;
+                    string firstLine = Global.m_AR_HUD.m_HongBaoXinXi.m_DiYiXing.text;
                     Global.m_AR_HUD.m_HongBaoXinXi.m_DiYiXing.text = string.Empty;
-                    Global.m_AR_HUD.m_HongBaoXinXi.m_DiYiXing.text = ss;
+                    Global.m_AR_HUD.m_HongBaoXinXi.m_DiYiXing.text = firstLine;
 
                     Global.ShowGUI();
                     Global.RemovePage(page);
