@@ -641,7 +641,7 @@ public class GOKoalaGo : MonoBehaviour
 
     private void CompOnOnOriginSet(Coordinates origin)
     {
-        GoHelper.RefreshBaiduPlaiceInfo();
+        GoHelper.RefreshBaiduPlaceInfo();
     }
 
 }

@@ -77,7 +77,7 @@ public static class Global
     /// <summary>Missed red-packet money in cents, added up by the map page's poll.</summary>
     public static int missingMoney;
 
-    /// <summary>Reverse-geocoded address of the player (GoHelper.RefreshBaiduPlaiceInfo).</summary>
+    /// <summary>Reverse-geocoded address of the player (GoHelper.RefreshBaiduPlaceInfo).</summary>
     public static string CurrentAddress;
     public static string currentScreenshotPath;
 

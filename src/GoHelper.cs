@@ -102,7 +102,7 @@ public static class GoHelper
     /// Looks up the address of the player's position (reverse-geocoding service "placeService" of
     /// server.json) into Global.CurrentAddress and the map HUD's location label. One lookup at a time.
     /// </summary>
-    public static void RefreshBaiduPlaiceInfo()
+    public static void RefreshBaiduPlaceInfo()
     {
         if (placeRequesting)
             return;

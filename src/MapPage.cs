@@ -222,7 +222,7 @@ public class MapPage : MonoBehaviour
             // re-requested on every poll.
             if (string.IsNullOrEmpty(MapHud.m_Location.text))
             {
-                GoHelper.RefreshBaiduPlaiceInfo();
+                GoHelper.RefreshBaiduPlaceInfo();
             }
 
             DataRefresh.RefreshPoints();
