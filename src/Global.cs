@@ -71,7 +71,7 @@ public static class Global
     /// <summary>Withdrawal fee in percent; below 0 until it has been fetched.</summary>
     public static double DeductibleRate = -1;
     public static int HistoryRedpackTotal;
-    public static int fakeRedpackRandomeSeconds;
+    public static int fakeRedpackRandomSeconds;
     public static bool SendRedBackOrMsg;
 
     /// <summary>Missed red-packet money in cents, added up by the map page's poll.</summary>

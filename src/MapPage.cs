@@ -1182,7 +1182,7 @@ public class MapPage : MonoBehaviour
                 Debug.Log("马甲");
                 new GetRedpackRandSeconds().Send(new GetRedpackRandSecondsRequest(), response =>
                 {
-                    Global.fakeRedpackRandomeSeconds = response.data;
+                    Global.fakeRedpackRandomSeconds = response.data;
 
                     new CallSockpuppetAddFeed().Send(new CallSockpuppetAddFeedRequest
                     {
@@ -1196,7 +1196,7 @@ public class MapPage : MonoBehaviour
                             new CallSockpuppetFetch().Send(new CallSockpuppetFetchRequest()
                             {
                                 id = Global.currentRedpack.redpack_id,
-                                secounds = Global.fakeRedpackRandomeSeconds
+                                secounds = Global.fakeRedpackRandomSeconds
                             }, fetchResponse =>
                             {
                                 
