@@ -155,7 +155,7 @@ public class BuryRedBagPageController : MonoBehaviour
 
         Global.ShowLoading();
         //设置这个此位置，用于判断广告弹序
-        Global.SendRedBackOrMsg = true;
+        Global.SendRedBagOrMsg = true;
 
 
         // Yuan becomes integer cents. The rounding takes off the floating-point error (0.29 * 100 is

@@ -49,7 +49,7 @@ public class CommentPostController
                     str = str + "...";
                 }
                 // Set before the request is sent, whether or not the post succeeds.
-                Global.SendRedBackOrMsg = true; 
+                Global.SendRedBagOrMsg = true; 
                 new PostCommonLocationMsg().Send(new PostCommonLocationMsgRequest
                 {
                     latitude = GoHelper.MyBaiduLocation.wgLat,

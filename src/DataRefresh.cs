@@ -53,9 +53,9 @@ public class DataRefresh
         // [9,5,5,2].
         int index = dataList.FindIndex(o => o.create_time < data.create_time);
 
-        // When Global.SendRedBackOrMsg is set, an id already in the list is dropped rather than
+        // When Global.SendRedBagOrMsg is set, an id already in the list is dropped rather than
         // added twice. Otherwise duplicates are allowed here.
-        if (Global.SendRedBackOrMsg)
+        if (Global.SendRedBagOrMsg)
         {
             var listIndex = dataList.FindIndex(o => o.redpack_id == data.redpack_id);
             if (listIndex >= 0)

@@ -72,7 +72,7 @@ public static class Global
     public static double DeductibleRate = -1;
     public static int HistoryRedpackTotal;
     public static int fakeRedpackRandomSeconds;
-    public static bool SendRedBackOrMsg;
+    public static bool SendRedBagOrMsg;
 
     /// <summary>Missed red-packet money in cents, added up by the map page's poll.</summary>
     public static int missingMoney;

@@ -528,7 +528,7 @@ public class MapPage : MonoBehaviour
             GOKoalaGo.Inst.MakePositionBuild(0, true, Global.packList[dictionaryIndex], packId,
                 new Coordinates(buryData.latitude, buryData.longitude), true, buildIndex, coordinatesIndex);
 
-            Global.SendRedBackOrMsg = false;
+            Global.SendRedBagOrMsg = false;
             ShowMaiHongBaoTiShi();
         }
 
@@ -568,7 +568,7 @@ public class MapPage : MonoBehaviour
                 else
                 {
                     // A map refresh already has the message and draws it; the map takes touch again as after a pin.
-                    Global.SendRedBackOrMsg = false;
+                    Global.SendRedBagOrMsg = false;
                     if (DragEventControll.Inst != null)
                         DragEventControll.Inst.m_Touch.enabled = true;
                     msgData = null;
@@ -581,7 +581,7 @@ public class MapPage : MonoBehaviour
             GOKoalaGo.Inst.MakePositionBuild(0, true, Global.packList[dictionaryIndex], packId,
                 new Coordinates(msgData.latitude, msgData.longitude), true, buildIndex, coordinatesIndex);
 
-            Global.SendRedBackOrMsg = false;
+            Global.SendRedBagOrMsg = false;
         }
 
         msgData = null;
