@@ -75,12 +75,12 @@ public class StartPageController
             
             // Confirms the phone with the captcha; on status 1 user info is reloaded and the
             // native edit boxes are cleared before the reg page is hidden.
-            var updatePhoneNnumberService = new WelroTor.Networking.GoUser.UpdatePayPhone();
+            var updatePhoneNumberService = new WelroTor.Networking.GoUser.UpdatePayPhone();
             var updatePhoneNumberRequest = new WelroTor.Request.UpdatePayPhoneRequest();
             updatePhoneNumberRequest.phone = phoneEditBox.text;
             updatePhoneNumberRequest.code = yanzhengmaEditBox.text;
             
-            updatePhoneNnumberService.Send(updatePhoneNumberRequest, (phoneResponse) =>
+            updatePhoneNumberService.Send(updatePhoneNumberRequest, (phoneResponse) =>
             {
                 Global.HideLoading();
                 if (phoneResponse.data.status == 1)
@@ -192,14 +192,14 @@ public class StartPageController
                 startPage.m_YunXing.selectedIndex = 3;// welcome
                 startPage.m_RegPage.visible = false;
 
-                var updateIniUserService = new WelroTor.Networking.GoUser.UpdateInitUser();
-                var updateIniUserRequest = new WelroTor.Request.UpdateInitUserRequest();
-                updateIniUserRequest.nickname = Global.user.nickname;
-                updateIniUserRequest.sn = "";
+                var updateInitUserService = new WelroTor.Networking.GoUser.UpdateInitUser();
+                var updateInitUserRequest = new WelroTor.Request.UpdateInitUserRequest();
+                updateInitUserRequest.nickname = Global.user.nickname;
+                updateInitUserRequest.sn = "";
                 // Gender enum value 0 is sent as 1 and any other value as 2.
-                updateIniUserRequest.gender = (int)Global.Gender == 0 ? 1 : 2;
+                updateInitUserRequest.gender = (int)Global.Gender == 0 ? 1 : 2;
 
-                updateIniUserService.Send(updateIniUserRequest, (updateResponse) =>
+                updateInitUserService.Send(updateInitUserRequest, (updateResponse) =>
                 {
                     if (updateResponse.data.status == 1)
                     {
