@@ -316,10 +316,10 @@ public class StartPage : MonoBehaviour
             Global.myAccount = response.data;
                 //获取历史领取总额
                 var fetchedRequest = new GetFetchedRequest();
-                new GetFetched().Send(fetchedRequest, (aaa) =>
+                new GetFetched().Send(fetchedRequest, (fetchedResponse) =>
                 {
-                    Debug.Log(string.Format("历史领取：{0}",aaa.data));
-                    Global.HistoryRedpackTotal = aaa.data;
+                    Debug.Log(string.Format("历史领取：{0}",fetchedResponse.data));
+                    Global.HistoryRedpackTotal = fetchedResponse.data;
                     StartPage.Inst.RoleRoot.SetActive(false);
                     //开始退场动画
                     StartExitBackground(StartPage.Inst.startPage);
