@@ -228,7 +228,6 @@ public class StartPage : MonoBehaviour
         // character creation.
         if (Global.IsDebugMode)
         {
-            WeChatUser user = Global.user;
             GetUserInfo();
             return;
         }
