@@ -71,13 +71,13 @@ public static class Global
     /// <summary>Withdrawal fee in percent; below 0 until it has been fetched.</summary>
     public static double DeductibleRate = -1;
     public static int HistoryRedpackTotal;
-    public static int fakeRedpackRandomeSeconds;
-    public static bool SendRedBackOrMsg;
+    public static int fakeRedpackRandomSeconds;
+    public static bool SendRedBagOrMsg;
 
     /// <summary>Missed red-packet money in cents, added up by the map page's poll.</summary>
     public static int missingMoney;
 
-    /// <summary>Reverse-geocoded address of the player (GoHelper.RefreshBaiduPlaiceInfo).</summary>
+    /// <summary>Reverse-geocoded address of the player (GoHelper.RefreshBaiduPlaceInfo).</summary>
     public static string CurrentAddress;
     public static string currentScreenshotPath;
 

@@ -222,7 +222,7 @@ public class MapPage : MonoBehaviour
             // re-requested on every poll.
             if (string.IsNullOrEmpty(MapHud.m_Location.text))
             {
-                GoHelper.RefreshBaiduPlaiceInfo();
+                GoHelper.RefreshBaiduPlaceInfo();
             }
 
             DataRefresh.RefreshPoints();
@@ -528,7 +528,7 @@ public class MapPage : MonoBehaviour
             GOKoalaGo.Inst.MakePositionBuild(0, true, Global.packList[dictionaryIndex], packId,
                 new Coordinates(buryData.latitude, buryData.longitude), true, buildIndex, coordinatesIndex);
 
-            Global.SendRedBackOrMsg = false;
+            Global.SendRedBagOrMsg = false;
             ShowMaiHongBaoTiShi();
         }
 
@@ -568,7 +568,7 @@ public class MapPage : MonoBehaviour
                 else
                 {
                     // A map refresh already has the message and draws it; the map takes touch again as after a pin.
-                    Global.SendRedBackOrMsg = false;
+                    Global.SendRedBagOrMsg = false;
                     if (DragEventControll.Inst != null)
                         DragEventControll.Inst.m_Touch.enabled = true;
                     msgData = null;
@@ -581,7 +581,7 @@ public class MapPage : MonoBehaviour
             GOKoalaGo.Inst.MakePositionBuild(0, true, Global.packList[dictionaryIndex], packId,
                 new Coordinates(msgData.latitude, msgData.longitude), true, buildIndex, coordinatesIndex);
 
-            Global.SendRedBackOrMsg = false;
+            Global.SendRedBagOrMsg = false;
         }
 
         msgData = null;
@@ -1181,7 +1181,7 @@ public class MapPage : MonoBehaviour
                 Debug.Log("马甲");
                 new GetRedpackRandSeconds().Send(new GetRedpackRandSecondsRequest(), response =>
                 {
-                    Global.fakeRedpackRandomeSeconds = response.data;
+                    Global.fakeRedpackRandomSeconds = response.data;
 
                     new CallSockpuppetAddFeed().Send(new CallSockpuppetAddFeedRequest
                     {
@@ -1195,7 +1195,7 @@ public class MapPage : MonoBehaviour
                             new CallSockpuppetFetch().Send(new CallSockpuppetFetchRequest()
                             {
                                 id = Global.currentRedpack.redpack_id,
-                                secounds = Global.fakeRedpackRandomeSeconds
+                                secounds = Global.fakeRedpackRandomSeconds
                             }, fetchResponse =>
                             {
                                 
