@@ -52,15 +52,14 @@ public class MyPhoneInfoEditorPageController : MonoBehaviour
         MapPage.FocusNativeEdit(nativeInput, Global.DefaultCursorColor, new List<NativeEditBox>(){yanzhengmaInput});
 
         
-        UI_MyPhoneInfoEditorPage pwdPage = editorPage;
-        pwdPage.m_HuoQuDuanXin.onClick.Add((() =>
+        editorPage.m_HuoQuDuanXin.onClick.Add((() =>
         {
             SendPhoneCaptcha request = new SendPhoneCaptcha();
             
             SendPhoneCaptchaRequest requestData = new SendPhoneCaptchaRequest();
             // The captcha is requested for the FairyGUI field text, while saving reads the native
             // box, so the two must hold the same number.
-            requestData.phone = pwdPage.m_ShouJiHaoMa.text;
+            requestData.phone = editorPage.m_ShouJiHaoMa.text;
             
             request.Send(requestData,  (response) =>
             {
@@ -68,7 +67,7 @@ public class MyPhoneInfoEditorPageController : MonoBehaviour
             });
         }));
 
-        pwdPage.m_SaveButton.onClick.Add((() =>
+        editorPage.m_SaveButton.onClick.Add((() =>
         {
             new UpdatePayPhone().Send(new UpdatePayPhoneRequest()
             {
@@ -87,14 +86,14 @@ public class MyPhoneInfoEditorPageController : MonoBehaviour
                     {
                         afterAction();
                     }
-                    Global.RemovePage(pwdPage);
+                    Global.RemovePage(editorPage);
                 }
             });
         }));
 
-        pwdPage.m_BackButton.onClick.Add((() =>
+        editorPage.m_BackButton.onClick.Add((() =>
         {
-            Global.RemovePage(pwdPage);
+            Global.RemovePage(editorPage);
         }));
         
         return editorPage;
