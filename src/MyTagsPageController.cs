@@ -89,13 +89,13 @@ public class MyTagsPageController : MonoBehaviour
                     
                 Global.ShowLoading();
                 
-                var pid = pTags[firstRegPage.m_TagList.selectedIndex];
+                var parentTag = pTags[firstRegPage.m_TagList.selectedIndex];
                 
                 // The chosen top-level tag is saved on its own before sub-tags are picked, so the
                 // stored tags already hold it even if the second page is abandoned.
                 new AddTagCatalog().Send(new UpdateTagsRequest()
                 {
-                    tagId = pid.tagId.ToString()
+                    tagId = parentTag.tagId.ToString()
                 }, (catalogResponse) =>
                 {
                     Global.HideLoading();
@@ -113,8 +113,8 @@ public class MyTagsPageController : MonoBehaviour
                         // so the profile's tag list redraws.
                         Global.currentUserInfo.tags = new UserTagsResponseData()
                         {
-                            tagId = pid.tagId,
-                            tagName = pid.tagName,
+                            tagId = parentTag.tagId,
+                            tagName = parentTag.tagName,
                             subTags = new List<TagType>()
                         };
                     }
@@ -133,7 +133,7 @@ public class MyTagsPageController : MonoBehaviour
                     List<TagType> subTagTypes = null;
                     
                     Global.ShowLoading();
-                    new GetSubTags().Send(new WelroTor.Request.GetSubTagsRequest(){pid= pid.tagId}, (subResponse) =>
+                    new GetSubTags().Send(new WelroTor.Request.GetSubTagsRequest(){pid= parentTag.tagId}, (subResponse) =>
                     {
                         Global.HideLoading();
                         var subTags = subResponse.data;
@@ -166,7 +166,7 @@ public class MyTagsPageController : MonoBehaviour
                         // The parent id always comes first, followed by each selected sub-tag id,
                         // for example parent 3 with sub-tags 12 and 15 gives "3,12,15"; with no
                         // sub-tags it is just "3".
-                        StringBuilder tagIdsStr = new StringBuilder(pid.tagId.ToString());
+                        StringBuilder tagIdsStr = new StringBuilder(parentTag.tagId.ToString());
                         Debug.Log(string.Format("用户职业标签: {0}", tagIdsStr.ToString()));
 
 
