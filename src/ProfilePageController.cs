@@ -93,9 +93,9 @@ public class ProfilePageController : MonoBehaviour
 
                 if (Global.currentUserInfo.tags.subTags != null)
                 {
-                    foreach (var tags in Global.currentUserInfo.tags.subTags)
+                    foreach (var subTag in Global.currentUserInfo.tags.subTags)
                     {
-                        roleTags.Add(tags.tagName);
+                        roleTags.Add(subTag.tagName);
                     }
                 }
             }
