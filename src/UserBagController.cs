@@ -76,8 +76,8 @@ public class UserBagController : MonoBehaviour
             }
             else
             {
-                float ss = 1 + (1 - dist / child.width) * 0.1f;
-                child.SetScale(ss, ss);
+                float scale = 1 + (1 - dist / child.width) * 0.1f;
+                child.SetScale(scale, scale);
             }
         }
     }
@@ -87,10 +87,10 @@ public class UserBagController : MonoBehaviour
     /// </summary>
     private static void RenderListItem(int index, GObject item)
     {
-        var m_Item=(UI_PropDetailsItem)item;
-        m_Item.m_Name.text = m_BagData.backpackList[index].itemName;
-        ImageDownHelper.LoadImage(m_Item.m_PropImage.m_Image, m_BagData.backpackList[index].imageUrl, false);
-        m_Item.m_Des.text = m_BagData.backpackList[index].itemDesc;
+        var propItem=(UI_PropDetailsItem)item;
+        propItem.m_Name.text = m_BagData.backpackList[index].itemName;
+        ImageDownHelper.LoadImage(propItem.m_PropImage.m_Image, m_BagData.backpackList[index].imageUrl, false);
+        propItem.m_Des.text = m_BagData.backpackList[index].itemDesc;
     }
 
     public static void Hide()
