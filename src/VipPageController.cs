@@ -32,8 +32,8 @@ public class VipPageController : MonoBehaviour
             {
                 label.text = string.Empty;
             }
-            int num = Math.Min(response.data.Count, ticketLabels.Length);
-            for (int i = 0; i < num; i++)
+            int ticketCount = Math.Min(response.data.Count, ticketLabels.Length);
+            for (int i = 0; i < ticketCount; i++)
             {
                 ticketLabels[i].text = response.data[i].sn.ToString();
 
@@ -43,7 +43,7 @@ public class VipPageController : MonoBehaviour
                 ticketButtons[numberI].onClick.Add(() => {
                     // Moments gets content2 with an image and share type 4 through the customize
                     // call; WeChat uses the base content with type 1.
-                    var ss = UnityEngine.Object.FindObjectOfType<ShareSDK>();
+                    var shareSDK = UnityEngine.Object.FindObjectOfType<ShareSDK>();
                     var content=new ShareContent();
                     content.SetTitle("考拉GO");
                     content.SetText(string.Format("{0}邀请你来考拉GO的世界浪，专属门票号：{1}，点击前往【http://shop.example/index.php?c=activity%7Cactivity&m=kaoLaGo&from=singlemessage&isappinstalled=0】", Global.currentUserInfo.nickname, response.data[numberI].sn.ToString()));
@@ -60,7 +60,7 @@ public class VipPageController : MonoBehaviour
                     content2.SetImageUrl("http://shop.example/static/activity/img/go.jpg");
                     content2.SetShareType(4);
                     content.SetShareContentCustomize(PlatformType.WeChatMoments, content2);
-                    ss.ShowPlatformList(new PlatformType[] { PlatformType.WeChat, PlatformType.WeChatMoments }, content, 100, 100);
+                    shareSDK.ShowPlatformList(new PlatformType[] { PlatformType.WeChat, PlatformType.WeChatMoments }, content, 100, 100);
                     
                 });
                 
