@@ -63,10 +63,9 @@ public class CashListPageController : MonoBehaviour
                     // Positive amounts get a "+" and the green colour; zero and negative get no
                     // sign and the red colour. -250 shows as "-2.50".
                     cashItem.m_LabelCash.text=String.Format("{0}{1:F2}", cash > 0 ? "+" : String.Empty, cash / 100.0);
-                    var textColor = cashItem.m_cashLabel;
                     Color color=cash>0? new Color(0.4f, 0.768627451f, 0.470588235f):new Color(0.945098039f, 0.349019608f, 0.349019608f);
                     cashItem.m_LabelCash.color = color;
-                    textColor.color = color;
+                    cashItem.m_cashLabel.color = color;
                     cashItem.m_LabelBalance.text = String.Format("余额: {0:F2}", response.data[index].balance / 100.0);
                     cashItem.m_LabelTime.text = response.data[index].log_time.GetFullDateTimeString();
                 }
