@@ -96,8 +96,6 @@ public class BuryRedBagPageController : MonoBehaviour
         NativeEditBox nativeZongE = NativeUiHelper.Create(buryPage.m_ZongE, null);
         NativeEditBox nativeKouLing = NativeUiHelper.Create(buryPage.m_KouLing, null);
 
-        Color32 c = Global.DefaultCursorColor;
-
 
         System.Collections.Generic.List<NativeEditBox> l = new System.Collections.Generic.List<NativeEditBox>();
         l.Add(nativeGeShu);
@@ -106,7 +104,7 @@ public class BuryRedBagPageController : MonoBehaviour
 
         // A null focus target with a list registers all three native boxes without focusing any
         // one of them.
-        MapPage.FocusNativeEdit(null, c, l);
+        MapPage.FocusNativeEdit(null, Global.DefaultCursorColor, l);
         buryPage.m_BuryButton.onClick.Add(() => { BuryRedpack(buryPage, nativeGeShu, nativeZongE, nativeKouLing); });
     }
 
