@@ -97,14 +97,14 @@ public class BuryRedBagPageController : MonoBehaviour
         NativeEditBox nativeKouLing = NativeUiHelper.Create(buryPage.m_KouLing, null);
 
 
-        System.Collections.Generic.List<NativeEditBox> l = new System.Collections.Generic.List<NativeEditBox>();
-        l.Add(nativeGeShu);
-        l.Add(nativeZongE);
-        l.Add(nativeKouLing);
+        System.Collections.Generic.List<NativeEditBox> editBoxes = new System.Collections.Generic.List<NativeEditBox>();
+        editBoxes.Add(nativeGeShu);
+        editBoxes.Add(nativeZongE);
+        editBoxes.Add(nativeKouLing);
 
         // A null focus target with a list registers all three native boxes without focusing any
         // one of them.
-        MapPage.FocusNativeEdit(null, Global.DefaultCursorColor, l);
+        MapPage.FocusNativeEdit(null, Global.DefaultCursorColor, editBoxes);
         buryPage.m_BuryButton.onClick.Add(() => { BuryRedpack(buryPage, nativeGeShu, nativeZongE, nativeKouLing); });
     }
 
