@@ -54,14 +54,14 @@ public class MyPhoneInfoEditorPageController : MonoBehaviour
         
         editorPage.m_HuoQuDuanXin.onClick.Add((() =>
         {
-            SendPhoneCaptcha request = new SendPhoneCaptcha();
+            SendPhoneCaptcha captchaService = new SendPhoneCaptcha();
             
             SendPhoneCaptchaRequest requestData = new SendPhoneCaptchaRequest();
             // The captcha is requested for the FairyGUI field text, while saving reads the native
             // box, so the two must hold the same number.
             requestData.phone = editorPage.m_ShouJiHaoMa.text;
             
-            request.Send(requestData,  (response) =>
+            captchaService.Send(requestData,  (response) =>
             {
                 Global.ShowTip(response.data.msg);
             });
