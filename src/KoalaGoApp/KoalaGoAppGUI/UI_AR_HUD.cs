@@ -71,8 +71,8 @@ namespace KoalaGoApp.KoalaGoAppGUI
 			m_LockFx = (UI_ShottingEffect)GetChildAt(3);
 			m_HongBaoXinXi = (UI_DanmakuComponent)GetChildAt(4);
 			m_RedBagPage = (UI_RedBagPage)GetChildAt(5);
-			// Index 6 is skipped because that child has no field. Gaps like this, and 8, 15, 19
-			// and 24 to 26 below, must stay in step with the package layout.
+			// Index 6 is skipped because that child has no field. Gaps like this, and 8, 15, 19,
+			// 24 to 26, 31, 34, 36 and 37 below, must stay in step with the package layout.
 			m_TitleLabel = (GTextField)GetChildAt(7);
 			m_KaoLaBiYuE = (GGroup)GetChildAt(9);
 			m_SuoDingXiaoGuo = (UI_WaveEffect)GetChildAt(10);

@@ -26,7 +26,7 @@ namespace KoalaGoApp.KoalaGoAppGUI
 		{
 			base.ConstructFromXML(xml);
 			
-			// The component has no named children, only a controller to bind.
+			// The title and icon are the base button's own children, so only the controller is bound.
 			m_Follow = GetControllerAt(0);
 		}
 	}

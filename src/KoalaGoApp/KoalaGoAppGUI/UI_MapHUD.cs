@@ -4,7 +4,7 @@ namespace KoalaGoApp.KoalaGoAppGUI
     using FairyGUI.Utils;
     
     /// <summary>
-    /// Binds 31 named children across indexes 0 to 49. Every gap is an unbound child that still
+    /// Binds 32 named children across indexes 0 to 49. Every gap is an unbound child that still
     /// counts toward the indexes after it.
     /// </summary>
     public class UI_MapHUD : GComponent

@@ -4,7 +4,7 @@ namespace KoalaGoApp.KoalaGoAppGUI
     using FairyGUI.Utils;
     
     /// <summary>
-    /// The controller is named m_c1. Inputs and buttons occupy indexes 6 to 10, after five unbound
+    /// The controller is named m_c1. Inputs and buttons occupy indexes 6 to 10, after six unbound
     /// children.
     /// </summary>
     public class UI_MyPhoneInfoEditorPage : GComponent

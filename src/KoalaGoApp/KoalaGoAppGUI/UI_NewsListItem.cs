@@ -29,10 +29,10 @@ namespace KoalaGoApp.KoalaGoAppGUI
             // Controllers and children are looked up by position, so reordering them in the
             // package breaks these casts.
             m_button = GetControllerAt(0);
+            // Index 0 is skipped because that child has no binding here.
             m_title = (GTextField)GetChildAt(1);
             m_date = (GTextField)GetChildAt(2);
             m_description = (GTextField)GetChildAt(3);
-            // Index 0 is skipped because that child has no binding here.
             m_avatar = (GLabel)GetChildAt(4);
         }
     }

@@ -5,7 +5,7 @@ using UnityEngine;
 namespace KoalaGoApp.KoalaGoAppGUI
 {
     /// <summary>
-    /// Binding for the "NumKeyboard" component. Its thirteen children are bound in display order.
+    /// Binding for the "NumKeyboard" component. Its twelve keys are bound in display order.
     /// </summary>
     public class UI_NumKeyboard : GComponent
     {

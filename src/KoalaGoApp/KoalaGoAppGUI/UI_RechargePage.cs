@@ -5,7 +5,7 @@ using UnityEngine;
 namespace KoalaGoApp.KoalaGoAppGUI
 {
     /// <summary>
-    /// Binding for the "RechargePage" component. The file name differs from the class name.
+    /// Binding for the "RechargePage" component.
     /// </summary>
     public class UI_RechargePage : GComponent
     {
@@ -30,7 +30,7 @@ namespace KoalaGoApp.KoalaGoAppGUI
             base.ConstructFromXML(xml);
 
             m_BuyButton = (GButton)GetChildAt(4);
-            // The field name is spelled "Momey". Renaming it breaks any code that refers to it.
+            // The field takes its name, "Momey" included, from the child "MomeyLabel" in the package.
             m_MomeyLabel = (GTextField)GetChildAt(8);
             m_RechargeList = (GList)GetChildAt(9);
             m_ErrorLabel = (GTextField)GetChildAt(10);
