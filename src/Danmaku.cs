@@ -32,7 +32,7 @@ public class Danmaku : MonoBehaviour
         "好棒好棒！！！"
     };
     /// <summary>
-    /// 记录每一条弹幕消失的时间
+    /// 记录每一条弹幕已显示的时间
     /// </summary>
     private List<float> elapsedTimes = new List<float>();
     /// <summary>
@@ -133,7 +133,7 @@ public class Danmaku : MonoBehaviour
             // 删除过期的弹幕
             for (var i = 0; i < count; i++)
             {
-                // 根据此时的时间和 elapsedTimes 弹幕的结束时间
+                // 根据 elapsedTimes 弹幕已显示的时间
                 if (elapsedTimes[i] > 6f)
                 {
                     // elapsedTimes and danmakuComponents share indices, so both are removed at the same
