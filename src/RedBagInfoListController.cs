@@ -54,7 +54,7 @@ public class RedBagInfoListController {
         if (oldListCount >= 6) {
             listPage.m_LastItem.visible = true;
             listPage.m_LastItem.onClick.Add (delegate(EventContext context) {
-                // This handler runs after line 429 has appended lastData again, so Count - 1
+                // This handler runs after the end of Show has appended lastData again, so Count - 1
                 // points at that entry.
                 ItemClicked (RawData.packList.Count - 1);
             });
