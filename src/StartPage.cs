@@ -68,10 +68,6 @@ public class StartPage : MonoBehaviour
 
     //步行速度平均0.5米每秒，按每步0.3米计算。每秒1.667步
     public float StepPerSecondForWalking = 1.667f;
-    /// <summary>
-    /// Calls the action every 0.5 s after a first 0.5 s wait and never stops by itself; only
-    /// StopCoroutine or destroying this object ends it.
-    /// </summary>
     public int clickCount = 0;
     /// <summary>
     /// 每隔0.5秒重复执行给定方法
@@ -81,6 +77,10 @@ public class StartPage : MonoBehaviour
         StartCoroutine(displayLocation(action));
     }
 
+    /// <summary>
+    /// Calls the action every 0.5 s after a first 0.5 s wait and never stops by itself; only
+    /// StopCoroutine or destroying this object ends it.
+    /// </summary>
     public IEnumerator displayLocation(System.Action action)
     {
         yield return new WaitForSeconds(0.5F);
