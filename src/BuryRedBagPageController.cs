@@ -113,14 +113,14 @@ public class BuryRedBagPageController : MonoBehaviour
     /// </summary>
     public static void BuryRedpack(UI_BuryRedBagPage buryPage, NativeEditBox GeShu, NativeEditBox ZongE, NativeEditBox KouLing)
     {
-        // TryParse overwrites e, so its starting value is never used.
-        double e = 0.1;
-        bool boo = double.TryParse(ZongE.text, out e);
+        // TryParse overwrites amount, so its starting value is never used.
+        double amount = 0.1;
+        bool amountValid = double.TryParse(ZongE.text, out amount);
 
-        // In the editor, amount validation is bypassed and c and t are forced to 1 further down.
-        if (UnityEngine.Application.isEditor) boo = true;
+        // In the editor, amount validation is bypassed and count and total are forced to 1 further down.
+        if (UnityEngine.Application.isEditor) amountValid = true;
 
-        if (!boo)
+        if (!amountValid)
         {
             Global.ShowTip("金额格式有误");
             return;
@@ -144,8 +144,8 @@ public class BuryRedBagPageController : MonoBehaviour
             }
         }
 
-        int c;
-        if (!int.TryParse(GeShu.text, out c))
+        int count;
+        if (!int.TryParse(GeShu.text, out count))
         {
             Global.ShowTip("个数格式有误");
             return;
@@ -158,20 +158,20 @@ public class BuryRedBagPageController : MonoBehaviour
 
         // Yuan becomes integer cents. The rounding takes off the floating-point error (0.29 * 100 is
         // 28.999...), and the cast still drops a fraction of a cent: 1.239 becomes 123.
-        int t = (int)System.Math.Round(System.Convert.ToDouble(ZongE.text) * 100, 2);
+        int total = (int)System.Math.Round(System.Convert.ToDouble(ZongE.text) * 100, 2);
 
         if (Application.isEditor)
         {
-            c = 1;
-            t = 1;
+            count = 1;
+            total = 1;
         }
 
         SetKlRedpackRequest req = new SetKlRedpackRequest()
         {
             latitude = GoHelper.MyBaiduLocation.wgLat,
             longitude = GoHelper.MyBaiduLocation.wgLon,
-            count = c,
-            total = t,
+            count = count,
+            total = total,
             keyword = keyword,
             encrypt = Is_Encrypt
         };
