@@ -117,9 +117,9 @@ public class CashListPageController : MonoBehaviour
                 Global.ShowLoading();
                 new GetDeductibleRate().Send(new GetDeductibleRateRequest
                 {
-                }, deductibleRateRateResponse =>
+                }, deductibleRateResponse =>
                 {
-                    Global.DeductibleRate = deductibleRateRateResponse.data;
+                    Global.DeductibleRate = deductibleRateResponse.data;
                     // Broadcasting the rate event makes the fee preview recompute with the new
                     // rate.
                     MessageDispatcher.SendMessage(ObserveType.DeductibleRate.ToString());
